@@ -6,63 +6,8 @@ using UnityEngine;
 /// Per-frame driver of a battle level. It handles result screens, scripted level events, enemy
 /// waves, special abilities, bombs, building mode, pause and speed.
 /// </summary>
-public class LevelState : GameState
+public partial class LevelState : GameState
 {
-    public const float HELICOPTER_SPEED = 10.0f;
-    private Character activeCharacter;
-    private Character lastActiveCharacter;
-    private Pulser pulser;
-    private ComicPage comicPage;
-    private GameObject blueCloud;
-    private GameObject badgerCloud;
-    private GameObject goopTrash;
-    private UnityEngine.Object stompParticle;
-    private UnityEngine.Object healingEffect;
-    private UnityEngine.Object speedEffect;
-    private AudioSource bombTickerAudio;
-    private float levelStateTimer;
-    private float badgerCloudTimer;
-    private float goopTrashTimer;
-    private float waitTimeBeforeFinalScreen;
-    private float levelTime;
-    private float waitTimeBeforeHeroShoutInside;
-    private float finalScreenTime;
-    private int rubble;
-    private int levelState;
-    private bool levelStateTimerEnabled;
-    private bool amyZapState;
-    private bool godfreyFierceCreatureState;
-    private bool goopTargetSelectState;
-    private bool paused;
-    private bool victory;
-    private bool doubleSpeed;
-    private bool defeated;
-    private bool ReadyToFindNewOpponentsAfterDialog;
-    private bool constructionMode;
-    private bool constructionPanelUnlockedInLvl5;
-    private List<SkeletonBomb> skeletonBombs;
-    private int kingListIndex;
-    private int keithListIndex;
-    private int amyListIndex;
-    private int godfreyListIndex;
-    private int crazyListIndex;
-    private int spudListIndex;
-    private int carlListIndex;    
-    private int lordAntagonistIndex;
-    private Vector2 lastDownTouchPosition;
-    
-    private Rect menuRect;
-    private Rect fastForwardRect;
-    private Rect getFreeOrbsBtnRect;
-    private Rect featuredAppBtnRect;
-    private Rect shopBtnRect;
-    private Rect restartBtnRect;
-    private Rect continueBtnRect;
-    private Rect constructionButtonRect;
-
-    // Amount of Enemies Alive at any given time
-    public static int enemyAmount = 0;
-
     /// <summary>
     /// Order matters: messages, then result screen, then dialog end, level scripts, waves,
     /// characters, bombs, touch targeting, camera and buttons. Several steps return early and skip

@@ -1,0 +1,6 @@
+/// <summary>
+/// A skeleton in armour.
+/// </summary>
+public class ArmoredSkeleton : Enemy
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A blob.
+/// </summary>
+public class Blob : Enemy
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A skeleton that drops bombs.
+/// </summary>
+public class BomberSkeleton : Enemy
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A zombie that explodes.
+/// </summary>
+public class BomberZombie : Enemy
+{
+}

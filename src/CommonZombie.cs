@@ -1,0 +1,6 @@
+/// <summary>
+/// A common zombie.
+/// </summary>
+public class CommonZombie : Enemy
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A dragon boss.
+/// </summary>
+public class Dragon : Enemy
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A wave of enemies waiting in a level.
+/// </summary>
+public class EnemyWave
+{
+	public float WaitTime { get; set; }
+}

@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Godfrey, the hero who inspires and heals the King.
+/// </summary>
+public class Godfrey : Hero
+{
+	public int TelekinesisStat { get; set; }
+	public int InspireHealing { get; set; }
+	public bool HealKing { get; set; }
+	public float FierceCreatureDuration { get; set; }
+	public bool WaitForFierceCreatureTarget { get; set; }
+	public bool CreateBadgerCloud { get; set; }
+	public Vector3 badgerTargetPosition { get; set; }
+
+	public void InitInspireSkill()
+	{
+		throw new NotImplementedException("Hero skills and enemy specials");
+	}
+}

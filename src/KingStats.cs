@@ -1,0 +1,13 @@
+/// <summary>
+/// The King's base stats.
+/// </summary>
+public class KingStats
+{
+	public string name { get; set; }
+	public int attackDamageStat { get; set; }
+	public int attackSpeedStat { get; set; }
+	public int resilienceStat { get; set; }
+	public int walkSpeedStat { get; set; }
+	public int hitpointsStat { get; set; }
+	public int armorStat { get; set; }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A giant blob boss.
+/// </summary>
+public class MegaBlob : Enemy
+{
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// A power orb lying on the grid.
+/// </summary>
+public class PowerOrb
+{
+	public Vector2 GridCoordinates { get; set; }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A skeleton clown.
+/// </summary>
+public class SkeletonClown : Enemy
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A skeleton dinosaur.
+/// </summary>
+public class SkeletonDino : Enemy
+{
+}

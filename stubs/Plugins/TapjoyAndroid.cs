@@ -1,0 +1,23 @@
+// Stand-in for the Tapjoy ad-offer plug-in (offer wall, featured app, banner). No ad service is
+// reached: each call is recorded in Calls and nothing is ever granted.
+using System.Collections.Generic;
+
+public class TapjoyAndroid
+{
+	public static List<string> Calls { get; } = new List<string>();
+
+	public static void showOffers()
+	{
+		Calls.Add("showOffers");
+	}
+
+	public static void showFeaturedApp()
+	{
+		Calls.Add("showFeaturedApp");
+	}
+
+	public static void showBanner()
+	{
+		Calls.Add("showBanner");
+	}
+}

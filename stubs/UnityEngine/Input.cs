@@ -1,0 +1,162 @@
+// Stand-in for Unity's UnityEngine input, screen, time and on-screen keyboard (Input, Screen, Time, iPhoneKeyboard).
+// The example program and the tests drive it through the Press/Move/Release/PressKey, Finish/Dismiss
+// and SetResolution members; EngineLoop ends each frame's one-frame flags.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum KeyCode
+	{
+		None,
+		S
+	}
+
+	public sealed class Input
+	{
+		private static bool held;
+		private static bool downThisFrame;
+		private static bool upThisFrame;
+		private static readonly HashSet<KeyCode> keysThisFrame = new HashSet<KeyCode>();
+
+		/// <summary>
+		/// Pixels, y up from the bottom of the screen.
+		/// </summary>
+		public static Vector3 mousePosition { get; private set; }
+
+		public static Vector3 acceleration { get; set; }
+
+		public static bool GetMouseButton(int button)
+		{
+			return button == 0 && held;
+		}
+
+		public static bool GetMouseButtonDown(int button)
+		{
+			return button == 0 && downThisFrame;
+		}
+
+		public static bool GetMouseButtonUp(int button)
+		{
+			return button == 0 && upThisFrame;
+		}
+
+		public static bool GetKeyDown(KeyCode key)
+		{
+			return keysThisFrame.Contains(key);
+		}
+
+		public static void Press(Vector3 position)
+		{
+			mousePosition = position;
+			held = true;
+			downThisFrame = true;
+		}
+
+		public static void Move(Vector3 position)
+		{
+			mousePosition = position;
+		}
+
+		public static void Release(Vector3 position)
+		{
+			mousePosition = position;
+			held = false;
+			upThisFrame = true;
+		}
+
+		public static void PressKey(KeyCode key)
+		{
+			keysThisFrame.Add(key);
+		}
+
+		internal static void EndFrame()
+		{
+			downThisFrame = false;
+			upThisFrame = false;
+			keysThisFrame.Clear();
+		}
+	}
+
+	public sealed class Screen
+	{
+		public static int width { get; private set; } = 1024;
+		public static int height { get; private set; } = 768;
+
+		public static void SetResolution(int width, int height, bool fullscreen)
+		{
+			Screen.width = width;
+			Screen.height = height;
+		}
+	}
+
+	/// <summary>
+	/// Each frame lasts a fixed 1/30 s of real time, scaled by timeScale.
+	/// </summary>
+	public sealed class Time
+	{
+		public const float FRAME_SECONDS = 1f / 30f;
+
+		public static float deltaTime { get; private set; }
+		public static float time { get; private set; }
+		public static float timeScale { get; set; } = 1f;
+
+		internal static void Advance()
+		{
+			deltaTime = FRAME_SECONDS * timeScale;
+			time += deltaTime;
+		}
+
+		internal static void Reset()
+		{
+			deltaTime = 0f;
+			time = 0f;
+			timeScale = 1f;
+		}
+	}
+
+	public enum iPhoneKeyboardType
+	{
+		Default,
+		NamePhonePad
+	}
+
+	/// <summary>
+	/// The keyboard opened last stays open until Finish (done, with the typed text) or Dismiss (closed unfinished).
+	/// </summary>
+	public sealed class iPhoneKeyboard
+	{
+		private static iPhoneKeyboard open;
+
+		public string text { get; private set; }
+		public bool active { get; private set; }
+		public bool done { get; private set; }
+
+		public static iPhoneKeyboard Open(string text, iPhoneKeyboardType keyboardType, bool autocorrection, bool multiline, bool secure)
+		{
+			open = new iPhoneKeyboard();
+			open.text = text;
+			open.active = true;
+			return open;
+		}
+
+		public static bool Finish(string text)
+		{
+			if (open == null || !open.active)
+			{
+				return false;
+			}
+			open.text = text;
+			open.done = true;
+			open.active = false;
+			return true;
+		}
+
+		public static void Dismiss()
+		{
+			if (open != null)
+			{
+				open.active = false;
+			}
+		}
+	}
+}
