@@ -1,6 +1,6 @@
 // Stand-in for the PreviewLabs PlayerPrefs plug-in: a key/value store kept in one text file, one
 // "key<TAB>value" line per key. The file is playerprefs.txt beside the program unless the environment
-// variable PLAYERPREFS_FILE (or FilePath) names another.
+// variable PLAYERPREFS_FILE names another.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,21 +9,8 @@ namespace PreviewLabs
 {
 	public static class PlayerPrefs
 	{
-		private static string filePath = Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") ?? Path.Combine(AppContext.BaseDirectory, "playerprefs.txt");
+		private static readonly string filePath = Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") ?? Path.Combine(AppContext.BaseDirectory, "playerprefs.txt");
 		private static Dictionary<string, string> values;
-
-		/// <summary>
-		/// Setting it forgets the keys read so far; the next call reads the new file.
-		/// </summary>
-		public static string FilePath
-		{
-			get { return filePath; }
-			set
-			{
-				filePath = value;
-				values = null;
-			}
-		}
 
 		private static Dictionary<string, string> Values
 		{
@@ -39,7 +26,7 @@ namespace PreviewLabs
 							int tab = line.IndexOf('\t');
 							if (tab > 0)
 							{
-								values[line.Substring(0, tab)] = Unescape(line.Substring(tab + 1));
+								values[line.Substring(0, tab)] = line.Substring(tab + 1);
 							}
 						}
 					}
@@ -48,58 +35,14 @@ namespace PreviewLabs
 			}
 		}
 
-		private static string Unescape(string text)
-		{
-			System.Text.StringBuilder result = new System.Text.StringBuilder();
-			for (int i = 0; i < text.Length; i++)
-			{
-				if (text[i] == '\\' && i + 1 < text.Length)
-				{
-					i++;
-					result.Append(text[i] == 'n' ? '\n' : text[i]);
-				}
-				else
-				{
-					result.Append(text[i]);
-				}
-			}
-			return result.ToString();
-		}
-
-		public static bool HasKey(string key)
-		{
-			return Values.ContainsKey(key);
-		}
-
+		/// <summary>
+		/// 0 for a key that is not kept or not a number.
+		/// </summary>
 		public static int GetInt(string key)
 		{
+			string text;
 			int value;
-			return HasKey(key) && int.TryParse(Values[key], out value) ? value : 0;
-		}
-
-		public static string GetString(string key)
-		{
-			return HasKey(key) ? Values[key] : string.Empty;
-		}
-
-		public static void SetInt(string key, int value)
-		{
-			Values[key] = value.ToString();
-		}
-
-		public static void SetString(string key, string value)
-		{
-			Values[key] = value;
-		}
-
-		public static void Save()
-		{
-			List<string> lines = new List<string>();
-			foreach (KeyValuePair<string, string> pair in Values)
-			{
-				lines.Add(pair.Key + "\t" + pair.Value.Replace("\\", "\\\\").Replace("\n", "\\n"));
-			}
-			File.WriteAllLines(filePath, lines);
+			return Values.TryGetValue(key, out text) && int.TryParse(text, out value) ? value : 0;
 		}
 	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for the Tapjoy ad-offer plug-in (offer wall, featured app, banner). No ad service is
-// reached: each call is recorded in Calls and nothing is ever granted.
+// Stand-in for the Tapjoy ad-offer plug-in. No ad service is reached: each call is recorded in
+// Calls and nothing is ever granted.
 using System.Collections.Generic;
 
 public class TapjoyAndroid
@@ -9,15 +9,5 @@ public class TapjoyAndroid
 	public static void showOffers()
 	{
 		Calls.Add("showOffers");
-	}
-
-	public static void showFeaturedApp()
-	{
-		Calls.Add("showFeaturedApp");
-	}
-
-	public static void showBanner()
-	{
-		Calls.Add("showBanner");
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine input, screen, time and on-screen keyboard (Input, Screen, Time, iPhoneKeyboard).
-// The example program and the tests drive it through the Press/Move/Release/PressKey, Finish/Dismiss
+// The example program and the tests drive it through the Press/Move/Release/PressKey, Finish
 // and SetResolution members; EngineLoop ends each frame's one-frame flags.
 using System.Collections.Generic;
 
@@ -13,8 +13,6 @@ namespace UnityEngine
 
 	public sealed class Input
 	{
-		private static bool held;
-		private static bool downThisFrame;
 		private static bool upThisFrame;
 		private static readonly HashSet<KeyCode> keysThisFrame = new HashSet<KeyCode>();
 
@@ -24,16 +22,6 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get; private set; }
 
 		public static Vector3 acceleration { get; set; }
-
-		public static bool GetMouseButton(int button)
-		{
-			return button == 0 && held;
-		}
-
-		public static bool GetMouseButtonDown(int button)
-		{
-			return button == 0 && downThisFrame;
-		}
 
 		public static bool GetMouseButtonUp(int button)
 		{
@@ -48,8 +36,6 @@ namespace UnityEngine
 		public static void Press(Vector3 position)
 		{
 			mousePosition = position;
-			held = true;
-			downThisFrame = true;
 		}
 
 		public static void Move(Vector3 position)
@@ -60,7 +46,6 @@ namespace UnityEngine
 		public static void Release(Vector3 position)
 		{
 			mousePosition = position;
-			held = false;
 			upThisFrame = true;
 		}
 
@@ -71,7 +56,6 @@ namespace UnityEngine
 
 		internal static void EndFrame()
 		{
-			downThisFrame = false;
 			upThisFrame = false;
 			keysThisFrame.Clear();
 		}
@@ -116,12 +100,11 @@ namespace UnityEngine
 
 	public enum iPhoneKeyboardType
 	{
-		Default,
 		NamePhonePad
 	}
 
 	/// <summary>
-	/// The keyboard opened last stays open until Finish (done, with the typed text) or Dismiss (closed unfinished).
+	/// The keyboard opened last stays open until Finish closes it, done, with the typed text.
 	/// </summary>
 	public sealed class iPhoneKeyboard
 	{
@@ -149,14 +132,6 @@ namespace UnityEngine
 			open.done = true;
 			open.active = false;
 			return true;
-		}
-
-		public static void Dismiss()
-		{
-			if (open != null)
-			{
-				open.active = false;
-			}
 		}
 	}
 }

@@ -28,11 +28,6 @@ namespace UnityEngine
 		{
 			return new Vector2(a.x - b.x, a.y - b.y);
 		}
-
-		public override string ToString()
-		{
-			return string.Format("({0:0.0}, {1:0.0})", x, y);
-		}
 	}
 
 	public struct Vector3
@@ -205,12 +200,7 @@ namespace UnityEngine
 
 	public sealed class Random
 	{
-		private static System.Random generator = new System.Random();
-
-		public static void InitState(int seed)
-		{
-			generator = new System.Random(seed);
-		}
+		private static readonly System.Random generator = new System.Random();
 
 		/// <summary>
 		/// The upper bound is excluded.

@@ -274,21 +274,15 @@ namespace UnityEngine
 		public bool emit { get; set; }
 	}
 
+	/// <summary>
+	/// No sound is played here.
+	/// </summary>
 	public sealed class AudioSource : Behaviour
 	{
-		public AudioClip clip { get; set; }
 		public float volume { get; set; } = 1f;
-		public bool loop { get; set; }
-		public bool isPlaying { get; private set; }
-
-		public void Play()
-		{
-			isPlaying = true;
-		}
 
 		public void Stop()
 		{
-			isPlaying = false;
 		}
 	}
 
