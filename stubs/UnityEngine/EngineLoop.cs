@@ -30,7 +30,6 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal float resumeTime;
-		internal Coroutine waitFor;
 
 		internal bool Done
 		{
@@ -58,10 +57,6 @@ namespace UnityEngine
 				if (current is WaitForSeconds)
 				{
 					resumeTime = Time.time + ((WaitForSeconds)current).seconds;
-				}
-				else if (current is Coroutine)
-				{
-					waitFor = (Coroutine)current;
 				}
 				return;
 			}
@@ -148,9 +143,8 @@ namespace UnityEngine
 				{
 					coroutines.Remove(coroutine);
 				}
-				else if ((coroutine.waitFor == null || coroutine.waitFor.Done) && Time.time >= coroutine.resumeTime)
+				else if (Time.time >= coroutine.resumeTime)
 				{
-					coroutine.waitFor = null;
 					coroutine.Step();
 					if (coroutine.Done)
 					{

@@ -78,7 +78,7 @@ namespace UnityEngine
 	/// </summary>
 	public sealed class Time
 	{
-		public const float FRAME_SECONDS = 1f / 30f;
+		private const float FRAME_SECONDS = 1f / 30f;
 
 		public static float deltaTime { get; private set; }
 		public static float time { get; private set; }
