@@ -7,8 +7,8 @@ using UnityEngine;
 /// Does Unity's part: sets the screen size, creates the Game object, then runs the frames, the input
 /// and the prints that a script asks for, one command a line (from the file given, else standard input):
 ///   run N                 N frames
-///   tap X Y               a press, then a release the next frame, at GUI pixel X,Y (y from the top)
-///   drag X1 Y1 X2 Y2      press at the first point, move over a few frames, release at the second
+///   tap X Y               the pointer at GUI pixel X,Y (y from the top), released there the next frame
+///   drag X1 Y1 X2 Y2      the pointer at the first point, moved over a few frames, released at the second
 ///   type TEXT             finishes the open keyboard with TEXT; with none open, TEXT goes into the
 ///                         GUI text field under the next tap
 ///   key K                 key K down for one frame
@@ -53,14 +53,14 @@ public static class Program
 			Frames(int.Parse(words[1]));
 			break;
 		case "tap":
-			Input.Press(ScreenPoint(Number(words[1]), Number(words[2])));
+			Input.Move(ScreenPoint(Number(words[1]), Number(words[2])));
 			Frames(1);
 			Input.Release(ScreenPoint(Number(words[1]), Number(words[2])));
 			Frames(1);
 			break;
 		case "drag":
 			float x1 = Number(words[1]), y1 = Number(words[2]), x2 = Number(words[3]), y2 = Number(words[4]);
-			Input.Press(ScreenPoint(x1, y1));
+			Input.Move(ScreenPoint(x1, y1));
 			Frames(1);
 			for (int step = 1; step <= DRAG_STEPS; step++)
 			{

@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine input, screen, time and on-screen keyboard (Input, Screen, Time, iPhoneKeyboard).
-// The example program and the tests drive it through the Press/Move/Release/PressKey, Finish
+// The example program and the tests drive it through the Move/Release/PressKey, Finish
 // and SetResolution members; EngineLoop ends each frame's one-frame flags.
 using System.Collections.Generic;
 
@@ -31,11 +31,6 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key)
 		{
 			return keysThisFrame.Contains(key);
-		}
-
-		public static void Press(Vector3 position)
-		{
-			mousePosition = position;
 		}
 
 		public static void Move(Vector3 position)
