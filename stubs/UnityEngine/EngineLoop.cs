@@ -215,14 +215,7 @@ namespace UnityEngine
 				((Component)obj).gameObject.components.Remove((Component)obj);
 			}
 			obj.OnDestroy();
-			if (obj is MonoBehaviour)
-			{
-				behaviours.Remove((MonoBehaviour)obj);
-			}
-			if (gameObject != null)
-			{
-				behaviours.RemoveAll(behaviour => behaviour.gameObject == gameObject);
-			}
+			behaviours.RemoveAll(behaviour => behaviour == null);
 		}
 
 		private static void Call(MonoBehaviour behaviour, string method)
