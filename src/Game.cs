@@ -133,6 +133,14 @@ public class Game : MonoBehaviour
 		Loading = false;
 	}
 
+	/// <summary>
+	/// Shows the stat window (StatUpdater) over the current screen.
+	/// </summary>
+	public void ShowStatWindow()
+	{
+		throw new NotImplementedException("Skills and the stat window");
+	}
+
 	public static void CleanProfile(int index)
 	{
 		throw new NotImplementedException("Profiles, world map, shop and language");
