@@ -20,7 +20,10 @@ public class Game : MonoBehaviour
 
 	public static Profile[] PROFILES = new Profile[3];
 	public static int ACTIVE_PROFILE_INDEX;
-	public static bool TAPJOY_IS_ACTIVE;
+	public static bool TAPJOY_IS_ACTIVE
+	{
+		get { return Settings.FREEMIUM; }
+	}
 	public static bool CameraLocked;
 	public static bool CameraRollingStone;
 	public static bool ScreenRotationEnabled;
@@ -60,8 +63,7 @@ public class Game : MonoBehaviour
 	{
 		for (int i = 0; i < PROFILES.Length; i++)
 		{
-			PROFILES[i] = new Profile();
-			PROFILES[i].Index = i;
+			PROFILES[i] = Profile.Load(i);
 		}
 		ChangeState(State.MainMenuState);
 	}
@@ -96,16 +98,22 @@ public class Game : MonoBehaviour
 	public void ChangeState(State state)
 	{
 		GameState previousState = currentState;
+		// Leaving a level takes its result: the progress it wrote into the active profile is kept.
+		if (previousState is LevelState)
+		{
+			PROFILES[ACTIVE_PROFILE_INDEX].Save();
+		}
 		switch (state)
 		{
 		case State.MainMenuState:
 			currentState = new MainMenuState(this);
 			break;
+		case State.WorldMapState:
+			currentState = new WorldMapState(this);
+			break;
 		case State.LevelState:
 			currentState = new LevelState(this);
 			break;
-		default:
-			throw new NotImplementedException("Profiles, world map, shop and language");
 		}
 		StateExitComplete = false;
 		Loading = true;
@@ -141,9 +149,14 @@ public class Game : MonoBehaviour
 		throw new NotImplementedException("Skills and the stat window");
 	}
 
+	/// <summary>
+	/// Empties slot index (Seconds 0) and keeps it so.
+	/// </summary>
 	public static void CleanProfile(int index)
 	{
-		throw new NotImplementedException("Profiles, world map, shop and language");
+		PROFILES[index] = new Profile();
+		PROFILES[index].Index = index;
+		PROFILES[index].Save();
 	}
 
 	/// <summary>

@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 
 /// <summary>
@@ -27,8 +26,14 @@ public class MainMenuState : GameState
 		switch (profilesPanel.Update())
 		{
 		case ProfilesPanel.State.Start:
+			Game.PROFILES[Game.ACTIVE_PROFILE_INDEX].Save();
+			game.LevelNumber = 1;
+			game.SiegeMode = false;
+			game.ChangeState(Game.State.LevelState);
+			break;
 		case ProfilesPanel.State.Continue:
-			throw new NotImplementedException("Profiles, world map, shop and language");
+			game.ChangeState(Game.State.WorldMapState);
+			break;
 		}
 	}
 

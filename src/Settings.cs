@@ -1,3 +1,5 @@
+using System.Globalization;
+
 /// <summary>
 /// Game-wide settings.
 /// </summary>
@@ -11,7 +13,26 @@ public class Settings
 		Chinese
 	}
 
-	public static LanguageType LANGUAGE_TYPE;
+	/// <summary>
+	/// The language of the system's UI culture; English for any language the game has no texts for.
+	/// </summary>
+	public static LanguageType LANGUAGE_TYPE
+	{
+		get
+		{
+			switch (CultureInfo.CurrentUICulture.TwoLetterISOLanguageName)
+			{
+			case "ko":
+				return LanguageType.Korean;
+			case "ja":
+				return LanguageType.Japanese;
+			case "zh":
+				return LanguageType.Chinese;
+			default:
+				return LanguageType.English;
+			}
+		}
+	}
 
-	public static bool FREEMIUM;
+	public static readonly bool FREEMIUM = true;
 }

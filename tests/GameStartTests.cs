@@ -1,23 +1,16 @@
-using System.Collections.Generic;
 using System.Linq;
-using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class GameStartTests
+public class GameStartTests : GameDriver
 {
 	[Fact]
 	public void TheGameOpensOnTheProfilePanel()
 	{
-		EngineLoop.Reset();
-		new GameObject("Game").AddComponent<Game>();
-		for (int frame = 0; frame < 40; frame++)
-		{
-			EngineLoop.RunFrame();
-		}
+		StartGame();
 
-		List<string> drawn = GUI.Calls.Select(call => call.text).ToList();
+		string[] drawn = Drawn();
 		Assert.Contains("Textures/UI/Profiles_P1", drawn);
 		Assert.Contains("Textures/UI/Profiles_P2", drawn);
 		Assert.Contains("Textures/UI/Profiles_P3", drawn);

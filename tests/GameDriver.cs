@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// Drives the game as the example does: a fresh profile folder, frames, taps, and what was drawn.
+/// </summary>
+public class GameDriver
+{
+	protected Game game;
+
+	/// <summary>
+	/// A game on a fresh profile file that keeps the given profiles in their slots, started to the
+	/// profile panel.
+	/// </summary>
+	protected void StartGame(params Profile[] profiles)
+	{
+		Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
+		foreach (Profile profile in profiles)
+		{
+			profile.Save();
+		}
+		EngineLoop.Reset();
+		game = new GameObject("Game").AddComponent<Game>();
+		Frames(40);
+	}
+
+	protected static void Frames(int count)
+	{
+		for (int i = 0; i < count; i++)
+		{
+			EngineLoop.RunFrame();
+		}
+	}
+
+	protected static void Tap(float x, float y)
+	{
+		Vector3 position = new Vector3(x, Screen.height - y, 0);
+		Input.Move(position);
+		EngineLoop.RunFrame();
+		Input.Release(position);
+		EngineLoop.RunFrame();
+	}
+
+	protected static void TapButton(string text)
+	{
+		Rect rect = GUI.Calls.First(call => call.kind == "Button" && call.text == text).rect;
+		Tap(rect.x + rect.width / 2, rect.y + rect.height / 2);
+	}
+
+	/// <summary>
+	/// The level's own parts come with later issues; until they land, its first frames may stop on
+	/// them.
+	/// </summary>
+	protected static void IntoTheLevel(Action action)
+	{
+		try
+		{
+			action();
+		}
+		catch (NotImplementedException)
+		{
+		}
+	}
+
+	protected static string[] Drawn()
+	{
+		return GUI.Calls.Select(call => call.text).ToArray();
+	}
+
+	protected GameState CurrentState()
+	{
+		return (GameState)typeof(Game).GetField("currentState", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
+	}
+
+}
