@@ -20,6 +20,11 @@ public class Character
 		Special1
 	}
 
+	/// <summary>
+	/// The width of a tile in world units.
+	/// </summary>
+	private const float TILE_SIZE = 10f;
+
 	public GameObject GameObject_ { get; set; }
 	public Sprite Sprite_ { get; set; }
 	public GameObject Shadow { get; set; }
@@ -47,29 +52,45 @@ public class Character
 	public int HitPointsStat { get; set; }
 	public int ArmorStat { get; set; }
 
+	/// <summary>
+	/// Damage per hit: the stat times the level multiplier.
+	/// </summary>
 	public static float AttackDamageCalculation(int stat, float multiplier)
 	{
-		throw new NotImplementedException("Skills and the stat window");
+		return stat * multiplier;
 	}
 
+	/// <summary>
+	/// Seconds between hits: 4 at stat 0 (the King's fixed value in the stat window), halved by
+	/// each 10 points more.
+	/// </summary>
 	public static float AttackSpeedCalculation(int stat)
 	{
-		throw new NotImplementedException("Skills and the stat window");
+		return 4f / (1f + stat / 10f);
 	}
 
+	/// <summary>
+	/// Reach in world units: a stat of 10 is one tile, and a tile is 10 world units wide.
+	/// </summary>
 	public static float RangeCalc(int stat)
 	{
-		throw new NotImplementedException("Skills and the stat window");
+		return stat / 10f * TILE_SIZE;
 	}
 
+	/// <summary>
+	/// The share of a stun's time that the character stays stunned: 1 at stat 0, a half at 100.
+	/// </summary>
 	public static float ResilienceCalculation(int stat)
 	{
-		throw new NotImplementedException("Skills and the stat window");
+		return 100f / (100f + stat);
 	}
 
+	/// <summary>
+	/// World units per second: a stat of 10 walks one tile a second.
+	/// </summary>
 	public static float WalkSpeedCalculation(int stat)
 	{
-		throw new NotImplementedException("Skills and the stat window");
+		return stat / 10f * TILE_SIZE;
 	}
 
 	public void ChangeAnimation(Character.AnimationType type)

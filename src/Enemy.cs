@@ -36,14 +36,20 @@ public class Enemy : Warrior
 	public int PriorityStat { get; set; }
 	public bool MustUpdatePath { get; set; }
 
+	/// <summary>
+	/// An enemy's hit points: the stat times the level multiplier.
+	/// </summary>
 	public static float HitPointsCalculation(int stat, float multiplier)
 	{
-		throw new NotImplementedException("Skills and the stat window");
+		return stat * multiplier;
 	}
 
+	/// <summary>
+	/// Enemies reach on the same scale as heroes: a stat of 10 is one tile.
+	/// </summary>
 	public static new float RangeCalc(int stat)
 	{
-		throw new NotImplementedException("Skills and the stat window");
+		return Character.RangeCalc(stat);
 	}
 
 	public void StartChasingKing()

@@ -27,6 +27,7 @@ public class Game : MonoBehaviour
 	public static float INGAME_UI_SCALE = 1.0F;
 
 	private GameState currentState;
+	private StatUpdater statUpdater;
 
 	public List<Character> Characters { get; private set; }
 	public DialogSystem DialogSystem { get; private set; }
@@ -54,6 +55,7 @@ public class Game : MonoBehaviour
 		EnemyWaves = new List<EnemyWave>();
 		Gates = new List<Gate>();
 		PowerOrbs = new List<PowerOrb>();
+		CharacterStatCollection.LoadCharacterStatCollection();
 	}
 
 	private void Start()
@@ -67,10 +69,22 @@ public class Game : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The current state runs once its Init has ended.
+	/// The current state runs once its Init has ended. The key S shows and hides the stat window
+	/// on any screen.
 	/// </summary>
 	private void Update()
 	{
+		if (Input.GetKeyDown(KeyCode.S))
+		{
+			if (statUpdater == null)
+			{
+				ShowStatWindow();
+			}
+			else
+			{
+				statUpdater = null;
+			}
+		}
 		if (currentState != null && !Loading)
 		{
 			currentState.Update();
@@ -86,6 +100,10 @@ public class Game : MonoBehaviour
 		else if (currentState != null)
 		{
 			currentState.OnGUI();
+		}
+		if (statUpdater != null)
+		{
+			statUpdater.OnGUI();
 		}
 	}
 
@@ -138,7 +156,10 @@ public class Game : MonoBehaviour
 	/// </summary>
 	public void ShowStatWindow()
 	{
-		throw new NotImplementedException("Skills and the stat window");
+		if (statUpdater == null)
+		{
+			statUpdater = new StatUpdater();
+		}
 	}
 
 	public static void CleanProfile(int index)

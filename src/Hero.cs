@@ -7,8 +7,11 @@ public class Hero : Warrior
 {
 	public int CriticalChanceStat { get; set; }
 
+	/// <summary>
+	/// The chance of a critical hit, from 0 to 1: the stat is in percent.
+	/// </summary>
 	public static float CriticalCalculation(int stat)
 	{
-		throw new NotImplementedException("Skills and the stat window");
+		return stat / 100f;
 	}
 }
