@@ -61,8 +61,8 @@ public class Character
 	}
 
 	/// <summary>
-	/// Seconds between hits: 4 at stat 0 (the King's fixed value in the stat window), halved by
-	/// each 10 points more.
+	/// Seconds between hits: 4 at stat 0 (the King's fixed value in the stat window), 2 at 10 and
+	/// 1 at 30.
 	/// </summary>
 	public static float AttackSpeedCalculation(int stat)
 	{
