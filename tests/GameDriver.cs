@@ -75,4 +75,17 @@ public class GameDriver
 		return (GameState)typeof(Game).GetField("currentState", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
 	}
 
+	/// <summary>
+	/// A used profile for slot index.
+	/// </summary>
+	protected static Profile Kept(int index, int highestCompletedLevel = 0, int pack1 = 0)
+	{
+		Profile profile = new Profile();
+		profile.Index = index;
+		profile.Name = "Kept" + index;
+		profile.Seconds = 1;
+		profile.HighestCompletedLevel = highestCompletedLevel;
+		profile.HighestCompletedBonusLevelPack1 = pack1;
+		return profile;
+	}
 }

@@ -6,17 +6,6 @@ using Xunit;
 
 public class ProfileAndWorldMapTests : GameDriver
 {
-	private static Profile Kept(int index, int highestCompletedLevel = 0, int pack1 = 0)
-	{
-		Profile profile = new Profile();
-		profile.Index = index;
-		profile.Name = "Kept" + index;
-		profile.Seconds = 1;
-		profile.HighestCompletedLevel = highestCompletedLevel;
-		profile.HighestCompletedBonusLevelPack1 = pack1;
-		return profile;
-	}
-
 	[Fact]
 	public void ANamedNewProfileIsKeptAndPlaysLevelOne()
 	{

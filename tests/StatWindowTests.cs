@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class StatWindowTests
+public class StatWindowTests : GameDriver
 {
 	// GUI pixels (y from the top) of the King's attackDamageStat field, the derived value beside
 	// it, and the window's buttons: the window sits at (10, 100).
@@ -11,35 +11,9 @@ public class StatWindowTests
 	private static readonly Vector2 SAVE = new Vector2(70, 360);
 	private static readonly Vector2 NEXT = new Vector2(200, 130);
 
-	private static Game StartGame(string folder)
-	{
-		EngineLoop.Reset();
-		Application.persistentDataPath = folder;
-		Game game = new GameObject("Game").AddComponent<Game>();
-		Frames(40);
-		return game;
-	}
-
-	private static void Frames(int count)
-	{
-		for (int i = 0; i < count; i++)
-		{
-			EngineLoop.RunFrame();
-		}
-	}
-
 	private static void PressS()
 	{
 		Input.PressKey(KeyCode.S);
-		Frames(1);
-	}
-
-	private static void Tap(Vector2 point)
-	{
-		Vector3 position = new Vector3(point.x, Screen.height - point.y, 0);
-		Input.Move(position);
-		Frames(1);
-		Input.Release(position);
 		Frames(1);
 	}
 
@@ -59,32 +33,36 @@ public class StatWindowTests
 	[Fact]
 	public void TheKeySShowsAndHidesTheStatWindowAndTheSkillWindowsStatsButtonShowsIt()
 	{
-		Game game = StartGame(Directory.CreateTempSubdirectory().FullName);
+		StartGame(Kept(0));
 		PressS();
 		Assert.Contains(GUI.Calls, call => call.kind == "Window" && call.text == "Stats");
 		Assert.Contains(GUI.Calls, call => call.text == "'S' to close");
 		PressS();
 		Assert.DoesNotContain(GUI.Calls, call => call.kind == "Window");
-		game.ShowStatWindow();
+
+		Tap(100, 300);
 		Frames(1);
+		TapButton(Language.SKILLSBTN);
+		Tap(300, 720);
 		Assert.Contains(GUI.Calls, call => call.kind == "Window");
 	}
 
 	[Fact]
 	public void ANumberTypedChangesTheDerivedValueAndTheNextRunReadsWhatSaveStored()
 	{
-		string folder = Directory.CreateTempSubdirectory().FullName;
-		StartGame(folder);
+		StartGame();
+		string folder = Application.persistentDataPath;
 		PressS();
 		GUI.Type("12");
-		Tap(ATTACK_DAMAGE_FIELD);
+		Tap(ATTACK_DAMAGE_FIELD.x, ATTACK_DAMAGE_FIELD.y);
 		Assert.Equal(12f, DerivedValue(150));
-		Tap(SAVE);
+		Tap(SAVE.x, SAVE.y);
 		Assert.True(File.Exists(Path.Combine(folder, "Stats.xml")));
 		GUI.Type("7");
-		Tap(ATTACK_DAMAGE_FIELD);
+		Tap(ATTACK_DAMAGE_FIELD.x, ATTACK_DAMAGE_FIELD.y);
 
-		StartGame(folder);
+		EngineLoop.Reset();
+		new GameObject("Game").AddComponent<Game>();
 		PressS();
 		Assert.Equal("12", TextAt("TextField", 190, 150));
 	}
@@ -92,10 +70,10 @@ public class StatWindowTests
 	[Fact]
 	public void LettersTypedLeaveTheStatAsItWas()
 	{
-		StartGame(Directory.CreateTempSubdirectory().FullName);
+		StartGame();
 		PressS();
 		GUI.Type("ab");
-		Tap(ATTACK_DAMAGE_FIELD);
+		Tap(ATTACK_DAMAGE_FIELD.x, ATTACK_DAMAGE_FIELD.y);
 		Frames(1);
 		Assert.Equal("5", TextAt("TextField", 190, 150));
 		Assert.Equal(5f, DerivedValue(150));
@@ -104,19 +82,19 @@ public class StatWindowTests
 	[Fact]
 	public void TheKingScalesByThirtyAndEnemiesByFivePercentALevelWhileHeroesDoNot()
 	{
-		Game game = StartGame(Directory.CreateTempSubdirectory().FullName);
+		StartGame();
 		game.LevelNumber = 5;
 		PressS();
 		// King: attack damage 5 and hit points 100, times 1 + 4 * 0.30.
 		Assert.Equal(11f, DerivedValue(150), 3);
 		Assert.Equal(220f, DerivedValue(230), 3);
 		// Amy (slot 1): attack damage 8, times 1.
-		Tap(NEXT);
+		Tap(NEXT.x, NEXT.y);
 		Assert.Equal(8f, DerivedValue(150), 3);
 		// CommonSkeleton (slot 7): attack damage 4 and hit points 20, times 1 + 4 * 0.05.
 		for (int slot = 2; slot <= 7; slot++)
 		{
-			Tap(NEXT);
+			Tap(NEXT.x, NEXT.y);
 		}
 		Assert.Equal("CommonSkeleton", TextAt("Label", 90, 120));
 		Assert.Equal(4.8f, DerivedValue(150), 3);
