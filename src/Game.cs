@@ -86,6 +86,9 @@ public class Game : MonoBehaviour
 		else if (currentState != null)
 		{
 			currentState.OnGUI();
+			DialogSystem.OnGUI();
+			MessageSystem.GetMessageSystem().OnGUI();
+			HandSystem.GetHandSystem().OnGUI();
 		}
 	}
 

@@ -71,7 +71,7 @@ public partial class LevelState : GameState
 
 	private void LoadDialog(int dialogNumber)
 	{
-		throw new NotImplementedException("Dialogs, hints and sound");
+		game.DialogSystem.Open(dialogNumber);
 	}
 
 	private void OpenConstructionPanel()
@@ -79,9 +79,24 @@ public partial class LevelState : GameState
 		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
 	}
 
-	private void PopHint(string text, bool stayOpen = false, bool tutorial = false, string texturePath = "", Vector2 position = default(Vector2), float scale = 0)
+	/// <summary>
+	/// Queues a hint at position (GUI pixels), with the texture at texturePath when one is given and
+	/// the hand pointing there when scale is above 0. clearQueue drops the hints still queued first;
+	/// a tutorial hint asks for a tap to continue.
+	/// </summary>
+	private void PopHint(string text, bool clearQueue = false, bool tutorial = false, string texturePath = "", Vector2 position = default(Vector2), float scale = 0)
 	{
-		throw new NotImplementedException("Dialogs, hints and sound");
+		if (clearQueue)
+		{
+			MessageSystem.GetMessageSystem().Reset();
+		}
+		Hint hint = new Hint();
+		hint.Text = text;
+		hint.Tutorial = tutorial;
+		hint.Texture = texturePath == string.Empty ? null : (Texture)Resources.Load(texturePath);
+		hint.Position = position;
+		hint.Scale = scale;
+		MessageSystem.GetMessageSystem().Add(hint);
 	}
 
 	private void PositionCamera()

@@ -279,7 +279,13 @@ namespace UnityEngine
 	/// </summary>
 	public sealed class AudioSource : Behaviour
 	{
+		public AudioClip clip { get; set; }
+		public bool loop { get; set; }
 		public float volume { get; set; } = 1f;
+
+		public void Play()
+		{
+		}
 
 		public void Stop()
 		{
