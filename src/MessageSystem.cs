@@ -90,6 +90,7 @@ public class MessageSystem
 		{
 			return;
 		}
+		// The text, below it the picture if any, below that the tutorial's call to tap.
 		Rect box = new Rect(current.Position.x, current.Position.y, 0.41f * Screen.width, 0.1f * Screen.height);
 		GUI.Label(box, current.Text);
 		if (current.Texture != null)
@@ -98,7 +99,7 @@ public class MessageSystem
 		}
 		if (current.Tutorial)
 		{
-			GUI.Label(new Rect(box.x, box.y - 0.05f * Screen.height, box.width, 0.05f * Screen.height), Language.TAPCONTINUE);
+			GUI.Label(new Rect(box.x, box.y + box.height + 0.25f * Screen.height, box.width, 0.05f * Screen.height), Language.TAPCONTINUE);
 		}
 	}
 }
