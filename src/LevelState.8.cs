@@ -81,15 +81,11 @@ public partial class LevelState : GameState
 
 	/// <summary>
 	/// Queues a hint at position (GUI pixels), with the texture at texturePath when one is given and
-	/// the hand pointing there when scale is above 0. clearQueue drops the hints still queued first;
-	/// a tutorial hint asks for a tap to continue.
+	/// the hand pointing there when scale is above 0; a tutorial hint asks for a tap to continue.
+	/// Every script passes stayOpen false: each hint here closes on its tap.
 	/// </summary>
-	private void PopHint(string text, bool clearQueue = false, bool tutorial = false, string texturePath = "", Vector2 position = default(Vector2), float scale = 0)
+	private void PopHint(string text, bool stayOpen = false, bool tutorial = false, string texturePath = "", Vector2 position = default(Vector2), float scale = 0)
 	{
-		if (clearQueue)
-		{
-			MessageSystem.GetMessageSystem().Reset();
-		}
 		Hint hint = new Hint();
 		hint.Text = text;
 		hint.Tutorial = tutorial;
