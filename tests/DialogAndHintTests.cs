@@ -8,34 +8,20 @@ using Xunit;
 /// The dialog, hint, popup and sound parts as a level drives them: through LevelState's own
 /// LoadDialog and PopHint, with Game.OnGUI drawing them and taking the taps.
 /// </summary>
-public class DialogAndHintTests
+public class DialogAndHintTests : GameDriver
 {
-	private readonly Game game;
 	private readonly LevelState level;
 
 	public DialogAndHintTests()
 	{
-		EngineLoop.Reset();
-		game = new GameObject("Game").AddComponent<Game>();
-		Frames(40);
+		StartGame();
 		level = new LevelState(game);
 		MessageSystem.GetMessageSystem().Reset();
 	}
 
-	private static void Frames(int count)
-	{
-		for (int frame = 0; frame < count; frame++)
-		{
-			EngineLoop.RunFrame();
-		}
-	}
-
 	private static void Tap()
 	{
-		Input.Move(new Vector3(1000, 748, 0));
-		EngineLoop.RunFrame();
-		Input.Release(new Vector3(1000, 748, 0));
-		EngineLoop.RunFrame();
+		Tap(1000, 20);
 	}
 
 	private static bool Drawn(string text)
