@@ -51,6 +51,11 @@ public class ProfileAndWorldMapTests : GameDriver
 		Assert.IsType<LevelState>(CurrentState());
 		Assert.Equal(2, game.LevelNumber);
 		Assert.True(game.SiegeMode);
+
+		// Leaving the level takes its result into the kept profile.
+		Game.PROFILES[1].BlueOrbs = 40;
+		IntoTheLevel(() => game.ChangeState(Game.State.WorldMapState));
+		Assert.Equal(40, Profile.Load(1).BlueOrbs);
 	}
 
 	[Fact]
@@ -65,6 +70,9 @@ public class ProfileAndWorldMapTests : GameDriver
 		Assert.Equal(new[] { "Level pack 1 1", "Level pack 1 2", "Level pack 1 3" }, drawn.Where(text => text.StartsWith(Language.LVLPACK1)).ToArray());
 		Assert.Equal(new[] { "Level pack 2 1" }, drawn.Where(text => text.StartsWith(Language.LVLPACK2)).ToArray());
 		Assert.Equal(12, drawn.Count(text => text == Language.SIEGEMODE));
+
+		TapButton(Language.PROFILES);
+		Assert.IsType<MainMenuState>(CurrentState());
 	}
 
 	[Fact]
