@@ -22,6 +22,14 @@ public class GameDriver
 		{
 			profile.Save();
 		}
+		Restart();
+	}
+
+	/// <summary>
+	/// A new start of the game on the same profile folder, run to the profile panel.
+	/// </summary>
+	protected void Restart()
+	{
 		EngineLoop.Reset();
 		game = new GameObject("Game").AddComponent<Game>();
 		Frames(40);

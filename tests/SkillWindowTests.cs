@@ -4,7 +4,7 @@ using Xunit;
 public class SkillWindowTests : GameDriver
 {
 	/// <summary>
-	/// The world map's skill window for a kept profile in slot 1 with these orbs and progress.
+	/// The world map's skill window for a kept profile in slot 0 with these orbs and progress.
 	/// </summary>
 	private void OpenSkillWindow(int blueOrbs, int highestCompletedLevel)
 	{

@@ -61,8 +61,7 @@ public class StatWindowTests : GameDriver
 		GUI.Type("7");
 		Tap(ATTACK_DAMAGE_FIELD.x, ATTACK_DAMAGE_FIELD.y);
 
-		EngineLoop.Reset();
-		new GameObject("Game").AddComponent<Game>();
+		Restart();
 		PressS();
 		Assert.Equal("12", TextAt("TextField", 190, 150));
 	}
