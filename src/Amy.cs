@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 
 /// <summary>
 /// Amy, the hero who zaps and teleports.
@@ -6,6 +7,13 @@ using System;
 public class Amy : Hero
 {
 	public bool AwaitingZapLocation { get; set; }
+
+	/// <summary>
+	/// Takes the stats of slot 1 of the stat collection.
+	/// </summary>
+	public Amy(GameObject gameObject) : base(gameObject, 1)
+	{
+	}
 
 	public void CloseActionCircleImmediately()
 	{

@@ -25,6 +25,18 @@ public class Character
 	/// </summary>
 	private const float TILE_SIZE = 10f;
 
+	private int attackDamageStat;
+	private int attackSpeedStat;
+	private int resilienceStat;
+	private int walkSpeedStat;
+	private int armorStat;
+
+	/// <summary>
+	/// The level multipliers of damage and walk speed.
+	/// </summary>
+	protected float damageMultiplier = 1.0F;
+	protected float speedMultiplier = 1.0F;
+
 	public GameObject GameObject_ { get; set; }
 	public Sprite Sprite_ { get; set; }
 	public GameObject Shadow { get; set; }
@@ -34,6 +46,9 @@ public class Character
 	public Tile TargetTile { get; set; }
 	public Vector2 Position2D { get; set; }
 	public Vector3 previousPosition { get; set; }
+	/// <summary>
+	/// The grid coordinates still to walk, the next tile first.
+	/// </summary>
 	public List<Vector2> PathCoordinates { get; set; } = new List<Vector2>();
 	public List<GameObject> PathMarks { get; set; } = new List<GameObject>();
 	public bool ReachedNewTile { get; set; }
@@ -44,13 +59,75 @@ public class Character
 	public bool ReadyToStun { get; set; }
 	public float StunnedTime { get; set; }
 	public float WalkSpeed { get; set; }
+	public float AttackDamage { get; private set; }
+	public float AttackSpeed { get; private set; }
+	public float Resilience { get; private set; }
+	public float Armor { get; private set; }
 	public string Shout { get; set; }
-	public int AttackDamageStat { get; set; }
-	public int AttackSpeedStat { get; set; }
-	public int ResilienceStat { get; set; }
-	public int WalkSpeedStat { get; set; }
-	public int HitPointsStat { get; set; }
-	public int ArmorStat { get; set; }
+	public virtual int HitPointsStat { get; set; }
+
+	public int AttackDamageStat
+	{
+		get { return attackDamageStat; }
+		set
+		{
+			attackDamageStat = value;
+			AttackDamage = AttackDamageCalculation(value, damageMultiplier);
+		}
+	}
+
+	public int AttackSpeedStat
+	{
+		get { return attackSpeedStat; }
+		set
+		{
+			attackSpeedStat = value;
+			AttackSpeed = AttackSpeedCalculation(value);
+		}
+	}
+
+	public int ResilienceStat
+	{
+		get { return resilienceStat; }
+		set
+		{
+			resilienceStat = value;
+			Resilience = ResilienceCalculation(value);
+		}
+	}
+
+	public int WalkSpeedStat
+	{
+		get { return walkSpeedStat; }
+		set
+		{
+			walkSpeedStat = value;
+			WalkSpeed = WalkSpeedCalculation(value) * speedMultiplier;
+		}
+	}
+
+	public int ArmorStat
+	{
+		get { return armorStat; }
+		set
+		{
+			armorStat = value;
+			Armor = King.ArmorCalculation(value);
+		}
+	}
+
+	/// <summary>
+	/// A unit shown by gameObject, standing where that object stands.
+	/// </summary>
+	public Character(GameObject gameObject)
+	{
+		GameObject_ = gameObject;
+		Sprite_ = gameObject.GetComponent<Sprite>();
+		previousPosition = gameObject.transform.position;
+		Position2D = new Vector2(previousPosition.x, previousPosition.z);
+		Movable = true;
+		Shout = string.Empty;
+	}
 
 	/// <summary>
 	/// Damage per hit: the stat times the level multiplier.
@@ -95,22 +172,29 @@ public class Character
 
 	public void ChangeAnimation(Character.AnimationType type)
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		Sprite_.PlayAnim((int)type);
 	}
 
+	/// <summary>
+	/// Walks PathCoordinates from the current tile; with no path the character stays.
+	/// </summary>
 	public void StartMoving()
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		WalkEnabled = PathCoordinates.Count > 0;
+		NextTile = WalkEnabled ? GridTile(PathCoordinates[0]) : null;
 	}
 
+	/// <summary>
+	/// Stops the character for seconds, shortened by its resilience.
+	/// </summary>
 	public void Stun(float seconds)
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		StunnedTime = seconds * Resilience;
 	}
 
 	public void EndStun()
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		StunnedTime = 0;
 	}
 
 	public void StunOpponets(List<Character> characters)
@@ -118,8 +202,56 @@ public class Character
 		throw new NotImplementedException("Hero skills and enemy specials");
 	}
 
-	public void Update()
+	/// <summary>
+	/// One frame: a stun counts down, else the character walks towards its next tile at WalkSpeed.
+	/// Reaching it makes it the current tile and sets ReachedNewTile; the last tile of the path
+	/// ends the walk.
+	/// </summary>
+	public virtual void Update()
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		if (StunnedTime > 0)
+		{
+			StunnedTime -= Time.deltaTime;
+			if (StunnedTime <= 0)
+			{
+				EndStun();
+			}
+		}
+		else if (WalkEnabled && !Disabled && !Attacking)
+		{
+			Vector3 position = GameObject_.transform.position;
+			Vector3 target = Game.GetMapPosition(NextTile.WorldPosition, position.y);
+			GameObject_.transform.position = Vector3.MoveTowards(position, target, WalkSpeed * Time.deltaTime);
+			if ((GameObject_.transform.position - target).sqrMagnitude < 0.0001F)
+			{
+				EnterTile(NextTile);
+				PathCoordinates.RemoveAt(0);
+				StartMoving();
+			}
+		}
+		previousPosition = GameObject_.transform.position;
+		Position2D = new Vector2(previousPosition.x, previousPosition.z);
+	}
+
+	/// <summary>
+	/// The hero or King on a tile holds it as the tile's unit.
+	/// </summary>
+	private void EnterTile(Tile tile)
+	{
+		if (!(this is Enemy))
+		{
+			if (CurrentTile != null && CurrentTile.UnitEntity == this)
+			{
+				CurrentTile.UnitEntity = null;
+			}
+			tile.UnitEntity = this;
+		}
+		CurrentTile = tile;
+		ReachedNewTile = true;
+	}
+
+	private static Tile GridTile(Vector2 gridPosition)
+	{
+		return PathFinder.GetPathFinder().Grid[(int)gridPosition.x, (int)gridPosition.y];
 	}
 }

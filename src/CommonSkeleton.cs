@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -6,8 +5,10 @@ using UnityEngine;
 /// </summary>
 public class CommonSkeleton : Enemy
 {
-	public CommonSkeleton(CharacterStatCollection.CharacterType type, GameObject gameObject, int hitPointsLevel, int damageLevel, int speedLevel, ActiveEnemyWave wave)
+	/// <summary>
+	/// Takes the stats of type's slot of the stat collection (CommonSkeleton: 7).
+	/// </summary>
+	public CommonSkeleton(CharacterStatCollection.CharacterType type, GameObject gameObject, int hitPointsLevel, int damageLevel, int speedLevel, ActiveEnemyWave wave) : base((int)type, gameObject, hitPointsLevel, damageLevel, speedLevel, wave)
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
 	}
 }

@@ -1,4 +1,4 @@
-using System;
+using UnityEngine;
 
 /// <summary>
 /// An enemy unit that chases the King.
@@ -29,12 +29,53 @@ public class Enemy : Warrior
 		ChasingKing
 	}
 
+	private int hitPointsStat;
+	private float hitPointsMultiplier;
+
 	public Enemy.State State_ { get; set; }
 	public int HitPoints { get; set; }
 	public int StartHitPoints { get; set; }
 	public float StartWalkSpeed { get; set; }
 	public int PriorityStat { get; set; }
 	public bool MustUpdatePath { get; set; }
+
+	public override int HitPointsStat
+	{
+		get { return hitPointsStat; }
+		set
+		{
+			hitPointsStat = value;
+			StartHitPoints = (int)HitPointsCalculation(value, hitPointsMultiplier);
+		}
+	}
+
+	/// <summary>
+	/// An enemy with the stats of its slot in the stat collection, its hit points, damage and walk
+	/// speed times their level, and one of wave's enemies when a wave brings it. It walks on the
+	/// floor and starts with full hit points.
+	/// </summary>
+	public Enemy(int statSlot, GameObject gameObject, int hitPointsLevel, int damageLevel, int speedLevel, ActiveEnemyWave wave) : base(gameObject)
+	{
+		hitPointsMultiplier = hitPointsLevel;
+		damageMultiplier = damageLevel;
+		speedMultiplier = speedLevel;
+		EnemyStats stats = (EnemyStats)CharacterStatCollection.GetCharacterStatCollection().StatCollection[statSlot];
+		AttackDamageStat = stats.attackDamageStat;
+		AttackSpeedStat = stats.attackSpeedStat;
+		RangeStat = stats.rangeStat;
+		ResilienceStat = stats.resilienceStat;
+		HitPointsStat = stats.hitpointsStat;
+		WalkSpeedStat = stats.walkSpeedStat;
+		ArmorStat = stats.armorStat;
+		PriorityStat = stats.priorityStat;
+		HitPoints = StartHitPoints;
+		StartWalkSpeed = WalkSpeed;
+		NavigationType_ = Character.NavigationType.Floor;
+		if (wave != null)
+		{
+			wave.Enemies.Add(this);
+		}
+	}
 
 	/// <summary>
 	/// An enemy's hit points: the stat times the level multiplier.
@@ -52,8 +93,12 @@ public class Enemy : Warrior
 		return Character.RangeCalc(stat);
 	}
 
+	/// <summary>
+	/// Walks the path LevelState.UpdateCharacterPath gave it, to the King.
+	/// </summary>
 	public void StartChasingKing()
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		State_ = Enemy.State.ChasingKing;
+		StartMoving();
 	}
 }

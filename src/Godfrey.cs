@@ -14,6 +14,13 @@ public class Godfrey : Hero
 	public bool CreateBadgerCloud { get; set; }
 	public Vector3 badgerTargetPosition { get; set; }
 
+	/// <summary>
+	/// Takes the stats of slot 6 of the stat collection.
+	/// </summary>
+	public Godfrey(GameObject gameObject) : base(gameObject, 6)
+	{
+	}
+
 	public void InitInspireSkill()
 	{
 		throw new NotImplementedException("Hero skills and enemy specials");

@@ -14,6 +14,16 @@ public class Keith : Hero
 	public GameObject rollingStoneBall { get; set; }
 	public GameObject summonParticle { get; set; }
 
+	/// <summary>
+	/// Takes the stats of slot 2 of the stat collection; his rock flies with him.
+	/// </summary>
+	public Keith(GameObject gameObject) : base(gameObject, 2)
+	{
+		flyingRock = new GameObject("flyingRock");
+		flyingRock.transform.position = gameObject.transform.position;
+		flyingRock.transform.parent = gameObject.transform;
+	}
+
 	public void InitRollingRockSkill()
 	{
 		throw new NotImplementedException("Hero skills and enemy specials");

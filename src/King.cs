@@ -1,13 +1,27 @@
-using System;
 using UnityEngine;
 
 /// <summary>
-/// The King the heroes protect and the enemies chase.
+/// The King the heroes protect and the enemies chase. He walks on the floor.
 /// </summary>
-public class King : Character
+public class King : Warrior
 {
 	public static Vector2 kingHPBarStart;
 	public static Vector2 kingHPBarEnd;
+
+	/// <summary>
+	/// The King with the stats of slot 0 of the stat collection.
+	/// </summary>
+	public King(GameObject gameObject) : base(gameObject)
+	{
+		KingStats stats = (KingStats)CharacterStatCollection.GetCharacterStatCollection().StatCollection[0];
+		AttackDamageStat = stats.attackDamageStat;
+		AttackSpeedStat = stats.attackSpeedStat;
+		ResilienceStat = stats.resilienceStat;
+		WalkSpeedStat = stats.walkSpeedStat;
+		HitPointsStat = stats.hitpointsStat;
+		ArmorStat = stats.armorStat;
+		NavigationType_ = Character.NavigationType.Floor;
+	}
 
 	/// <summary>
 	/// The King's hit points: the stat times the level multiplier.

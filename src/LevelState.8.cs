@@ -4,19 +4,100 @@ using UnityEngine;
 
 public partial class LevelState : GameState
 {
+	/// <summary>
+	/// Seconds between siege waves, before one more for each enemy inside.
+	/// </summary>
+	private const float SIEGE_MODE_WAVE_INTERVAL = 15.0F;
+
+	/// <summary>
+	/// The finger going down on a hero or the King takes him (activeCharacter); released on another
+	/// tile it sends him there along his own kind of path, with a mark on each tile, unless he may
+	/// not move. Released on his own tile he stays chosen. lastActiveCharacter is the one the last
+	/// release held, or null.
+	/// </summary>
 	private void ChangeCharacterPosition()
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		Tile touchedTile = TileAtScreenPoint(Input.mousePosition);
+		if (Input.GetMouseButtonDown(0))
+		{
+			activeCharacter = touchedTile == null ? null : touchedTile.UnitEntity;
+			lastCharacterChangeTouchPosition = Game.InvertedScreenPosition();
+		}
+		if (Input.GetMouseButtonUp(0))
+		{
+			lastActiveCharacter = activeCharacter;
+			if (activeCharacter != null && touchedTile != null && touchedTile != activeCharacter.CurrentTile)
+			{
+				if (activeCharacter.Movable)
+				{
+					MoveCharacter(activeCharacter, touchedTile);
+				}
+				activeCharacter = null;
+			}
+		}
 	}
 
+	private void MoveCharacter(Character character, Tile tile)
+	{
+		foreach (GameObject mark in character.PathMarks)
+		{
+			UnityEngine.Object.Destroy(mark);
+		}
+		character.PathMarks.Clear();
+		character.TargetTile = tile;
+		UpdateCharacterPath(character);
+		foreach (Vector2 step in character.PathCoordinates)
+		{
+			GameObject mark = (GameObject)Instantiate(Resources.Load("Prefabs/UI/PathMark"), Game.GetMapPosition(game.Grid[(int)step.x, (int)step.y].WorldPosition, 0.02f), Quaternion.identity);
+			mark.name = "PathMark";
+			character.PathMarks.Add(mark);
+		}
+		character.StartMoving();
+	}
+
+	/// <summary>
+	/// The tile under a point of the screen, or null off the map.
+	/// </summary>
+	private Tile TileAtScreenPoint(Vector3 screenPoint)
+	{
+		Vector3 world = Camera.main.ScreenToWorldPoint(screenPoint);
+		int x = Mathf.RoundToInt(world.x / Tile.SIZE);
+		int y = Mathf.RoundToInt(world.z / Tile.SIZE);
+		if (x < 0 || y < 0 || x > game.Grid.GetUpperBound(0) || y > game.Grid.GetUpperBound(1))
+		{
+			return null;
+		}
+		return game.Grid[x, y];
+	}
+
+	/// <summary>
+	/// A power orb on the character's tile is found: it counts for this level.
+	/// </summary>
 	private void CheckForPowerOrb(Character character)
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		foreach (PowerOrb orb in game.PowerOrbs)
+		{
+			if (orb.GridCoordinates == character.CurrentTile.GridPosition)
+			{
+				UnityEngine.Object.Destroy(orb.GameObject_);
+				game.PowerOrbs.Remove(orb);
+				tempBlueOrbs++;
+				return;
+			}
+		}
 	}
 
+	/// <summary>
+	/// Rubble on the character's tile is picked up, one for building.
+	/// </summary>
 	private void CheckForRubble(Character character)
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		if (character.CurrentTile.Rubble != null)
+		{
+			UnityEngine.Object.Destroy(character.CurrentTile.Rubble);
+			character.CurrentTile.Rubble = null;
+			rubble++;
+		}
 	}
 
 	private IEnumerator CheckItemsAmy()
@@ -24,19 +105,23 @@ public partial class LevelState : GameState
 		throw new NotImplementedException("Hero skills and enemy specials");
 	}
 
+	/// <summary>
+	/// Leaves building mode; the panel shows collapsed.
+	/// </summary>
 	private void CloseConstructionPanel()
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		constructionMode = false;
+		constructionPanel.GetComponent<Sprite>().PlayAnim(0);
 	}
 
 	private void DisableConstructionPanel()
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		constructionPanel.active = false;
 	}
 
 	private void DisableInGameUI()
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		inGameUI.active = false;
 	}
 
 	private void EditGrid()
@@ -46,12 +131,12 @@ public partial class LevelState : GameState
 
 	private void EnableConstructionPanel()
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		constructionPanel.active = true;
 	}
 
 	private void EnableInGameUI()
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		inGameUI.active = true;
 	}
 
 	private IEnumerator FindNearestOpponentForHero(Character hero)
@@ -59,9 +144,19 @@ public partial class LevelState : GameState
 		throw new NotImplementedException("Battle: combat, results, pause and HUD");
 	}
 
+	/// <summary>
+	/// Every warrior stands still and no wave comes, for a special move as for a menu.
+	/// </summary>
 	private void FreezeTheScene(bool forSpecialMove)
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		foreach (Character character in game.Characters)
+		{
+			if (character is Warrior)
+			{
+				((Warrior)character).Freeze();
+			}
+		}
+		holdEnemyWaves = true;
 	}
 
 	private void HealKing(int amount)
@@ -74,9 +169,13 @@ public partial class LevelState : GameState
 		game.DialogSystem.Open(dialogNumber);
 	}
 
+	/// <summary>
+	/// Enters building mode; the panel shows open.
+	/// </summary>
 	private void OpenConstructionPanel()
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		constructionMode = true;
+		constructionPanel.GetComponent<Sprite>().PlayAnim(1);
 	}
 
 	/// <summary>
@@ -95,9 +194,14 @@ public partial class LevelState : GameState
 		MessageSystem.GetMessageSystem().Add(hint);
 	}
 
+	/// <summary>
+	/// The camera over the King, as far as the map allows.
+	/// </summary>
 	private void PositionCamera()
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		Vector3 king = game.Characters[kingListIndex].GameObject_.transform.position;
+		Camera.main.transform.position = new Vector3(king.x, Camera.main.transform.position.y, king.z);
+		game.ClampCamera();
 	}
 
 	private void Restart()
@@ -125,14 +229,103 @@ public partial class LevelState : GameState
 		throw new NotImplementedException("Story: the helicopter and the seventeen level scripts");
 	}
 
+	/// <summary>
+	/// The next of the level's waves enters at its gate once its wait has passed since the last.
+	/// </summary>
 	private void StartNextEnemyWave()
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		RemoveDestroyedEnemies();
+		if (holdEnemyWaves || game.EnemyWaves.Count == 0 || levelTime - lastWaveTime < game.EnemyWaves[0].WaitTime)
+		{
+			return;
+		}
+		EnemyWave enemyWave = game.EnemyWaves[0];
+		game.EnemyWaves.RemoveAt(0);
+		ActiveEnemyWave wave = AddActiveEnemyWave();
+		foreach (Enemy.Type type in enemyWave.Enemies)
+		{
+			AddChasingEnemy(type, game.Gates[enemyWave.Gate], wave);
+		}
+		game.Gates[enemyWave.Gate].Open();
 	}
 
+	/// <summary>
+	/// Endless waves of the unlocked enemy types, taken in turn until the wave has
+	/// siegeModeWaveTotalHitpoints; each wave has a fifth more than the last and comes from the
+	/// next gate. The next wave waits SIEGE_MODE_WAVE_INTERVAL seconds and one more for each enemy
+	/// inside when this one came.
+	/// </summary>
 	private void StartSiegeModeWave()
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		RemoveDestroyedEnemies();
+		if (holdEnemyWaves || siegeModeUnitsAvailable.Count == 0 || levelTime - lastWaveTime < siegeModeWaveWaitTime)
+		{
+			return;
+		}
+		Gate gate = game.Gates[wavesSpawned % game.Gates.Count];
+		ActiveEnemyWave wave = AddActiveEnemyWave();
+		int hitPoints = 0;
+		while (hitPoints < siegeModeWaveTotalHitpoints)
+		{
+			hitPoints += AddChasingEnemy(siegeModeUnitsAvailable[wave.Enemies.Count % siegeModeUnitsAvailable.Count], gate, wave).HitPoints;
+		}
+		gate.Open();
+		siegeModeWaveTotalHitpoints += siegeModeWaveTotalHitpoints / 5;
+		siegeModeUnitsInside = 0;
+		foreach (Character character in game.Characters)
+		{
+			if (character is Enemy)
+			{
+				siegeModeUnitsInside++;
+			}
+		}
+		siegeModeWaveWaitTime = SIEGE_MODE_WAVE_INTERVAL + siegeModeUnitsInside;
+	}
+
+	private ActiveEnemyWave AddActiveEnemyWave()
+	{
+		ActiveEnemyWave wave = new ActiveEnemyWave(levelTime);
+		activeEnemyWaves.Add(wave);
+		lastWaveTime = levelTime;
+		wavesSpawned++;
+		game.WaveNumber++;
+		return wave;
+	}
+
+	private Enemy AddChasingEnemy(Enemy.Type type, Gate gate, ActiveEnemyWave wave)
+	{
+		Enemy enemy = game.AddEnemy(type, game.Grid[(int)gate.GridCoordinates.x, (int)gate.GridCoordinates.y], 1, wave);
+		UpdateCharacterPath(enemy);
+		enemy.StartChasingKing();
+		return enemy;
+	}
+
+	/// <summary>
+	/// Enemies without hit points leave the level; a wave whose last enemy is gone is destroyed.
+	/// </summary>
+	private void RemoveDestroyedEnemies()
+	{
+		for (int i = game.Characters.Count - 1; i >= 0; --i)
+		{
+			Enemy enemy = game.Characters[i] as Enemy;
+			if (enemy != null && enemy.HitPoints <= 0)
+			{
+				game.RemoveCharacter(enemy);
+				enemiesDestroyed++;
+				foreach (ActiveEnemyWave wave in activeEnemyWaves)
+				{
+					wave.Enemies.Remove(enemy);
+				}
+			}
+		}
+		foreach (ActiveEnemyWave wave in activeEnemyWaves)
+		{
+			if (!wave.Destroyed && wave.Enemies.Count == 0)
+			{
+				wave.Destroyed = true;
+				wavesDestroyed++;
+			}
+		}
 	}
 
 	private void TeleportKing(Tile tile)
@@ -142,17 +335,48 @@ public partial class LevelState : GameState
 
 	private void UnFreezeTheScene(bool forSpecialMove)
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		foreach (Character character in game.Characters)
+		{
+			if (character is Warrior)
+			{
+				((Warrior)character).Frozen = false;
+			}
+		}
+		holdEnemyWaves = false;
 	}
 
+	/// <summary>
+	/// Enemies chasing the King take a new path at their next tile, or at once when they stand;
+	/// heroes on their way take a new path at once.
+	/// </summary>
 	private void UpdateAllCharacterPaths(bool enemies, bool heroes)
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		foreach (Character character in game.Characters)
+		{
+			bool chasing = character is Enemy && ((Enemy)character).State_ == Enemy.State.ChasingKing;
+			if (enemies && chasing && character.WalkEnabled)
+			{
+				((Enemy)character).MustUpdatePath = true;
+			}
+			else if ((enemies && chasing) || (heroes && character is Hero && character.WalkEnabled))
+			{
+				UpdateCharacterPath(character);
+				character.StartMoving();
+			}
+		}
 	}
 
+	/// <summary>
+	/// A path from the character's tile to its target tile, the King's tile for an enemy, by the
+	/// character's own navigation.
+	/// </summary>
 	private void UpdateCharacterPath(Character character)
 	{
-		throw new NotImplementedException("A level runs: levels, grid, paths, characters and waves");
+		if (character is Enemy)
+		{
+			character.TargetTile = game.Characters[kingListIndex].CurrentTile;
+		}
+		character.PathCoordinates = PathFinder.GetPathFinder().FindPath(game.Grid, character.CurrentTile, character.TargetTile, ((Warrior)character).NavigationType_, false, character);
 	}
 
 	private void UpdateMorale(int amount)

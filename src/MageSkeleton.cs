@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// A skeleton mage that heals or speeds up the skeletons around it.
 /// </summary>
@@ -15,4 +17,11 @@ public class MageSkeleton : Enemy
 	public float LastSpecialTime { get; set; }
 	public bool SpecialActive { get; set; }
 	public bool EffectOthers { get; set; }
+
+	/// <summary>
+	/// Takes the stats of slot 9 of the stat collection.
+	/// </summary>
+	public MageSkeleton(GameObject gameObject, int hitPointsLevel, int damageLevel, int speedLevel, ActiveEnemyWave wave) : base(9, gameObject, hitPointsLevel, damageLevel, speedLevel, wave)
+	{
+	}
 }

@@ -6,4 +6,5 @@ using UnityEngine;
 public class PowerOrb
 {
 	public Vector2 GridCoordinates { get; set; }
+	public GameObject GameObject_ { get; set; }
 }

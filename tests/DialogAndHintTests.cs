@@ -142,8 +142,7 @@ public class DialogAndHintTests : GameDriver
 	[Fact]
 	public void APopupShowsOverItsSpeakerForItsTimeOrUntilClosed()
 	{
-		Character keith = new Character();
-		keith.GameObject_ = new GameObject("Keith");
+		Character keith = new Character(new GameObject("Keith"));
 		keith.GameObject_.transform.position = new Vector3(1, 0, 2);
 		game.DialogSystem.AddPopup(Language.KEITHSHOUT6, 1.0f, keith);
 		EngineLoop.RunFrame();

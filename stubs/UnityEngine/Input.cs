@@ -14,6 +14,8 @@ namespace UnityEngine
 	public sealed class Input
 	{
 		private static bool upThisFrame;
+		private static bool held;
+		private static bool downThisFrame;
 		private static readonly HashSet<KeyCode> keysThisFrame = new HashSet<KeyCode>();
 
 		/// <summary>
@@ -28,20 +30,39 @@ namespace UnityEngine
 			return button == 0 && upThisFrame;
 		}
 
+		/// <summary>
+		/// True from the Move that put the finger down until its Release.
+		/// </summary>
+		public static bool GetMouseButton(int button)
+		{
+			return button == 0 && held;
+		}
+
+		public static bool GetMouseButtonDown(int button)
+		{
+			return button == 0 && downThisFrame;
+		}
+
 		public static bool GetKeyDown(KeyCode key)
 		{
 			return keysThisFrame.Contains(key);
 		}
 
+		/// <summary>
+		/// The finger touches the screen at position, or moves there while it touches.
+		/// </summary>
 		public static void Move(Vector3 position)
 		{
 			mousePosition = position;
+			downThisFrame = downThisFrame || !held;
+			held = true;
 		}
 
 		public static void Release(Vector3 position)
 		{
 			mousePosition = position;
 			upThisFrame = true;
+			held = false;
 		}
 
 		public static void PressKey(KeyCode key)
@@ -52,6 +73,7 @@ namespace UnityEngine
 		internal static void EndFrame()
 		{
 			upThisFrame = false;
+			downThisFrame = false;
 			keysThisFrame.Clear();
 		}
 	}

@@ -28,6 +28,26 @@ namespace UnityEngine
 		{
 			return new Vector2(a.x - b.x, a.y - b.y);
 		}
+
+		public static bool operator ==(Vector2 a, Vector2 b)
+		{
+			return a.x == b.x && a.y == b.y;
+		}
+
+		public static bool operator !=(Vector2 a, Vector2 b)
+		{
+			return !(a == b);
+		}
+
+		public override bool Equals(object other)
+		{
+			return other is Vector2 && this == (Vector2)other;
+		}
+
+		public override int GetHashCode()
+		{
+			return x.GetHashCode() ^ y.GetHashCode();
+		}
 	}
 
 	public struct Vector3
@@ -66,6 +86,20 @@ namespace UnityEngine
 		public static Vector3 operator *(Vector3 a, float d)
 		{
 			return new Vector3(a.x * d, a.y * d, a.z * d);
+		}
+
+		/// <summary>
+		/// current moved at most maxDistanceDelta towards target, without passing it.
+		/// </summary>
+		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
+		{
+			Vector3 toTarget = target - current;
+			float distance = (float)Math.Sqrt(toTarget.sqrMagnitude);
+			if (distance <= maxDistanceDelta || distance == 0f)
+			{
+				return target;
+			}
+			return current + toTarget * (maxDistanceDelta / distance);
 		}
 
 		public override string ToString()
@@ -168,6 +202,11 @@ namespace UnityEngine
 		public static float Clamp01(float value)
 		{
 			return Clamp(value, 0f, 1f);
+		}
+
+		public static int RoundToInt(float f)
+		{
+			return (int)Math.Round(f);
 		}
 
 		public static float Floor(float f)

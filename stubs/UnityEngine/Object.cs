@@ -133,6 +133,11 @@ namespace UnityEngine
 
 		public Transform transform { get; private set; }
 
+		/// <summary>
+		/// Shown (true) or hidden; nothing is drawn here either way.
+		/// </summary>
+		public bool active { get; set; } = true;
+
 		public GameObject() : this("New Game Object")
 		{
 		}
