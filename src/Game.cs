@@ -238,7 +238,7 @@ public class Game : MonoBehaviour
 		Grid = new Tile[level.Rows[0].Length, level.Rows.Count];
 		ForEachTile(level, delegate(Tile tile, char kind)
 		{
-			if (kind == '#' || kind == 'I' || kind == 'o' || kind == 'r')
+			if ("#Iorgc".IndexOf(kind) >= 0)
 			{
 				tile.WallEntity = new WallPiece();
 			}
@@ -251,8 +251,8 @@ public class Game : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Places what a level starts with, anew at each start and restart: the King, the gates, the
-	/// power orbs, the rubble, the disabled tiles and the waves. Every character and object of the
+	/// Places what a level starts with, anew at each start and restart: the King and the heroes
+	/// already there, the gates, the power orbs, the rubble, the disabled tiles and the waves. Every character and object of the
 	/// last start goes.
 	/// </summary>
 	public void InitDynamicLevel(Level level)
@@ -294,6 +294,14 @@ public class Game : MonoBehaviour
 			if (kind == 'K')
 			{
 				PlaceCharacter(new King(AddUnitObject("King", tile, Quaternion.identity, "King")), tile);
+			}
+			if (kind == 'g')
+			{
+				AddGodfrey(tile, Quaternion.identity, "Godfrey");
+			}
+			if (kind == 'c')
+			{
+				AddCrazy(tile, Quaternion.identity, "Crazy");
 			}
 		});
 	}

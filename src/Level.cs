@@ -8,6 +8,7 @@ using System.Xml.Serialization;
 ///   '.' floor, '#' wall, '-' disabled (off the map),
 ///   'K' the King's tile (floor), 'I' the Inn (wall), 'G' a gate (floor),
 ///   'O' / 'o' a power orb on floor / wall, 'R' / 'r' rubble on floor / wall.
+///   'g' Godfrey, 'c' Crazy: a hero there from the start, on a wall.
 /// Gates and power orbs are numbered in reading order, top row first.
 /// </summary>
 public class Level

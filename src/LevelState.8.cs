@@ -251,8 +251,8 @@ public partial class LevelState : GameState
 
 	/// <summary>
 	/// Endless waves of the unlocked enemy types, taken in turn until the wave has
-	/// siegeModeWaveTotalHitpoints; each wave has a fifth more than the last and comes from the
-	/// next gate. The next wave waits SIEGE_MODE_WAVE_INTERVAL seconds and one more for each enemy
+	/// siegeModeWaveTotalHitpoints; the next wave asks a fifth more than this one has and comes from
+	/// the next gate. The next wave waits SIEGE_MODE_WAVE_INTERVAL seconds and one more for each enemy
 	/// inside when this one came.
 	/// </summary>
 	private void StartSiegeModeWave()
@@ -270,7 +270,7 @@ public partial class LevelState : GameState
 			hitPoints += AddChasingEnemy(siegeModeUnitsAvailable[wave.Enemies.Count % siegeModeUnitsAvailable.Count], gate, wave).HitPoints;
 		}
 		gate.Open();
-		siegeModeWaveTotalHitpoints += siegeModeWaveTotalHitpoints / 5;
+		siegeModeWaveTotalHitpoints = hitPoints + hitPoints / 5;
 		siegeModeUnitsInside = 0;
 		foreach (Character character in game.Characters)
 		{

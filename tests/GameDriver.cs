@@ -59,18 +59,38 @@ public class GameDriver
 	}
 
 	/// <summary>
-	/// The level's own parts come with later issues; until they land, its first frames may stop on
-	/// them.
+	/// Level number played on a profile that has completed highestCompletedLevel, in Siege Mode
+	/// when siege, as the world map starts it, run until it has loaded.
 	/// </summary>
-	protected static void IntoTheLevel(Action action)
+	protected void PlayLevel(int number, bool siege, int highestCompletedLevel)
 	{
-		try
+		StartGame(Kept(0, highestCompletedLevel));
+		Game.ACTIVE_PROFILE_INDEX = 0;
+		game.LevelNumber = number;
+		game.SiegeMode = siege;
+		game.ChangeState(Game.State.LevelState);
+		while (game.Loading)
 		{
-			action();
+			EngineLoop.RunFrame();
 		}
-		catch (NotImplementedException)
-		{
-		}
+	}
+
+	/// <summary>
+	/// A finger put down over one point of the map, moved and lifted over another.
+	/// </summary>
+	protected static void Drag(Vector3 from, Vector3 to)
+	{
+		Input.Move(Camera.main.WorldToScreenPoint(from));
+		EngineLoop.RunFrame();
+		Input.Move(Camera.main.WorldToScreenPoint(to));
+		EngineLoop.RunFrame();
+		Input.Release(Camera.main.WorldToScreenPoint(to));
+		EngineLoop.RunFrame();
+	}
+
+	protected T LevelField<T>(string name)
+	{
+		return (T)typeof(LevelState).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(CurrentState());
 	}
 
 	protected static string[] Drawn()

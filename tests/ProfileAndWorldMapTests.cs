@@ -12,7 +12,7 @@ public class ProfileAndWorldMapTests : GameDriver
 		StartGame();
 		Tap(100, 300);
 		iPhoneKeyboard.Finish("Anna");
-		IntoTheLevel(() => Frames(40));
+		Frames(40);
 
 		Assert.IsType<LevelState>(CurrentState());
 		Assert.Equal(1, game.LevelNumber);
@@ -47,14 +47,14 @@ public class ProfileAndWorldMapTests : GameDriver
 		Assert.DoesNotContain(drawn, text => text.StartsWith(Language.LVLPACK1));
 
 		Rect siege = GUI.Calls.Last(call => call.text == Language.SIEGEMODE).rect;
-		IntoTheLevel(() => Tap(siege.x + 1, siege.y + 1));
+		Tap(siege.x + 1, siege.y + 1);
 		Assert.IsType<LevelState>(CurrentState());
 		Assert.Equal(2, game.LevelNumber);
 		Assert.True(game.SiegeMode);
 
 		// Leaving the level takes its result into the kept profile.
 		Game.PROFILES[1].BlueOrbs = 40;
-		IntoTheLevel(() => game.ChangeState(Game.State.WorldMapState));
+		game.ChangeState(Game.State.WorldMapState);
 		Assert.Equal(40, Profile.Load(1).BlueOrbs);
 	}
 
