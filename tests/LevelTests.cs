@@ -230,4 +230,26 @@ public class LevelTests : GameDriver
 		Drag(ground, down);
 		Assert.Equal(camera.z - (down.z - ground.z), Camera.main.transform.position.z, 3);
 	}
+
+	[Fact]
+	public void AnEnemySteppingOnABananaStandsStunnedForItsResilienceShareOfTwoSeconds()
+	{
+		PlayLevel(1, true, 1);
+		Frames(1);
+		Enemy enemy = game.Characters.OfType<Enemy>().First();
+		Tile banana = enemy.NextTile;
+		banana.GroundBanana = game.AddGroundBanana(banana, "groundbanana");
+		while (enemy.CurrentTile != banana)
+		{
+			EngineLoop.RunFrame();
+		}
+		Assert.Null(banana.GroundBanana);
+		Assert.Equal(2.0f * Character.ResilienceCalculation(enemy.ResilienceStat), enemy.StunnedTime, 3);
+
+		Vector2 stunned = enemy.Position2D;
+		Frames((int)(enemy.StunnedTime * 30) - 1);
+		Assert.Equal(stunned, enemy.Position2D);
+		Frames(3);
+		Assert.NotEqual(stunned, enemy.Position2D);
+	}
 }
