@@ -20,11 +20,6 @@ public class Character
 		Special1
 	}
 
-	/// <summary>
-	/// The width of a tile in world units.
-	/// </summary>
-	private const float TILE_SIZE = 10f;
-
 	private int attackDamageStat;
 	private int attackSpeedStat;
 	private int resilienceStat;
@@ -151,7 +146,7 @@ public class Character
 	/// </summary>
 	public static float RangeCalc(int stat)
 	{
-		return stat / 10f * TILE_SIZE;
+		return stat / 10f * Tile.SIZE;
 	}
 
 	/// <summary>
@@ -167,7 +162,7 @@ public class Character
 	/// </summary>
 	public static float WalkSpeedCalculation(int stat)
 	{
-		return stat / 10f * TILE_SIZE;
+		return stat / 10f * Tile.SIZE;
 	}
 
 	public void ChangeAnimation(Character.AnimationType type)
@@ -224,7 +219,8 @@ public class Character
 			GameObject_.transform.position = Vector3.MoveTowards(position, target, WalkSpeed * Time.deltaTime);
 			if ((GameObject_.transform.position - target).sqrMagnitude < 0.0001F)
 			{
-				EnterTile(NextTile);
+				Occupy(NextTile);
+				ReachedNewTile = true;
 				PathCoordinates.RemoveAt(0);
 				StartMoving();
 			}
@@ -234,9 +230,9 @@ public class Character
 	}
 
 	/// <summary>
-	/// The hero or King on a tile holds it as the tile's unit.
+	/// The character stands on tile now; a hero or the King holds it as the tile's unit.
 	/// </summary>
-	private void EnterTile(Tile tile)
+	public void Occupy(Tile tile)
 	{
 		if (!(this is Enemy))
 		{
@@ -247,7 +243,6 @@ public class Character
 			tile.UnitEntity = this;
 		}
 		CurrentTile = tile;
-		ReachedNewTile = true;
 	}
 
 	private static Tile GridTile(Vector2 gridPosition)

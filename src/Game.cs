@@ -252,8 +252,8 @@ public class Game : MonoBehaviour
 
 	/// <summary>
 	/// Places what a level starts with, anew at each start and restart: the King and the heroes
-	/// already there, the gates, the power orbs, the rubble, the disabled tiles and the waves. Every character and object of the
-	/// last start goes.
+	/// already there, the gates, the power orbs, the rubble, the disabled tiles and the waves.
+	/// Every character and object of the last start goes.
 	/// </summary>
 	public void InitDynamicLevel(Level level)
 	{
@@ -466,11 +466,7 @@ public class Game : MonoBehaviour
 	/// </summary>
 	private Character PlaceCharacter(Character character, Tile tile)
 	{
-		character.CurrentTile = tile;
-		if (!(character is Enemy))
-		{
-			tile.UnitEntity = character;
-		}
+		character.Occupy(tile);
 		Characters.Add(character);
 		AddShadow(character, UNIT_SHADOW_OFFSET);
 		return character;

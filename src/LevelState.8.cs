@@ -149,14 +149,19 @@ public partial class LevelState : GameState
 	/// </summary>
 	private void FreezeTheScene(bool forSpecialMove)
 	{
+		SetSceneFrozen(true);
+	}
+
+	private void SetSceneFrozen(bool frozen)
+	{
 		foreach (Character character in game.Characters)
 		{
 			if (character is Warrior)
 			{
-				((Warrior)character).Freeze();
+				((Warrior)character).Frozen = frozen;
 			}
 		}
-		holdEnemyWaves = true;
+		holdEnemyWaves = frozen;
 	}
 
 	private void HealKing(int amount)
@@ -335,14 +340,7 @@ public partial class LevelState : GameState
 
 	private void UnFreezeTheScene(bool forSpecialMove)
 	{
-		foreach (Character character in game.Characters)
-		{
-			if (character is Warrior)
-			{
-				((Warrior)character).Frozen = false;
-			}
-		}
-		holdEnemyWaves = false;
+		SetSceneFrozen(false);
 	}
 
 	/// <summary>
