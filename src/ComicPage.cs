@@ -1,7 +1,7 @@
-using System;
+using UnityEngine;
 
 /// <summary>
-/// A full-screen comic page shown between levels.
+/// A full-screen comic page shown between levels, until a tap.
 /// </summary>
 public class ComicPage
 {
@@ -16,13 +16,21 @@ public class ComicPage
 		Continue
 	}
 
+	private readonly Texture page;
+
 	public ComicPage(int page, ComicPage.Type type)
 	{
-		throw new NotImplementedException("Battle: combat, results, pause and HUD");
+		this.page = (Texture)Resources.Load("Textures/Comics/Page" + page);
 	}
 
 	public ComicPage.State Update()
 	{
-		throw new NotImplementedException("Battle: combat, results, pause and HUD");
+		return Input.GetMouseButtonUp(0) ? ComicPage.State.Done : ComicPage.State.Showing;
+	}
+
+	public void OnGUI()
+	{
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), page);
+		GUI.Label(new Rect(0.75f * Screen.width, 0.92f * Screen.height, 0.2f * Screen.width, 0.06f * Screen.height), Language.TAPCONTINUE);
 	}
 }

@@ -29,8 +29,15 @@ public class Enemy : Warrior
 		ChasingKing
 	}
 
+	/// <summary>
+	/// Seconds a hero stands stunned by an enemy's hit, before his resilience shortens it: heroes
+	/// have no hit points.
+	/// </summary>
+	private const float HERO_HIT_STUN = 1.0F;
+
 	private int hitPointsStat;
 	private float hitPointsMultiplier;
+	private float attackWait;
 
 	public Enemy.State State_ { get; set; }
 	public int HitPoints { get; set; }
@@ -91,6 +98,60 @@ public class Enemy : Warrior
 	public static new float RangeCalc(int stat)
 	{
 		return Character.RangeCalc(stat);
+	}
+
+	/// <summary>
+	/// A chasing enemy with a hero or the King in range stands and hits him every AttackSpeed
+	/// seconds: the King loses the damage his armor lets through, a hero is stunned. Otherwise it
+	/// walks on.
+	/// </summary>
+	public override void Update()
+	{
+		Warrior opponent = State_ != Enemy.State.ChasingKing || Frozen || StunnedTime > 0 ? null : FindOpponent();
+		Attacking = opponent != null;
+		attackWait -= Time.deltaTime;
+		if (Attacking && attackWait <= 0)
+		{
+			attackWait = AttackSpeed;
+			if (opponent is King)
+			{
+				((King)opponent).HitPoints -= Mathf.RoundToInt(AttackDamage * (1 - opponent.Armor));
+			}
+			else
+			{
+				opponent.Stun(HERO_HIT_STUN);
+			}
+		}
+		base.Update();
+	}
+
+	/// <summary>
+	/// The nearest hero or King in range; an enemy whose PriorityStat is above 1 goes for the King
+	/// whenever he is in range.
+	/// </summary>
+	private Warrior FindOpponent()
+	{
+		Warrior nearest = null;
+		float nearestDistance = Range * Range;
+		foreach (Tile tile in PathFinder.GetPathFinder().Grid)
+		{
+			Warrior unit = tile.UnitEntity as Warrior;
+			if (unit == null)
+			{
+				continue;
+			}
+			float distance = (unit.Position2D - Position2D).sqrMagnitude;
+			if (unit is King && PriorityStat > 1 && distance <= Range * Range)
+			{
+				return unit;
+			}
+			if (distance <= nearestDistance)
+			{
+				nearest = unit;
+				nearestDistance = distance;
+			}
+		}
+		return nearest;
 	}
 
 	/// <summary>

@@ -507,13 +507,21 @@ public class Game : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Tapjoy's banner ad shows from delay seconds on.
+	/// </summary>
 	public IEnumerator EnableBannerWithDelay(float delay)
 	{
-		throw new NotImplementedException("Battle: combat, results, pause and HUD");
+		yield return new WaitForSeconds(delay);
+		if (!BannerEnabled)
+		{
+			TapjoyAndroid.showDisplayAd();
+			BannerEnabled = true;
+		}
 	}
 
 	public void OpenFeaturedApp()
 	{
-		throw new NotImplementedException("Battle: combat, results, pause and HUD");
+		TapjoyAndroid.showFeaturedApp();
 	}
 }

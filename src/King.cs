@@ -8,8 +8,24 @@ public class King : Warrior
 	public static Vector2 kingHPBarStart;
 	public static Vector2 kingHPBarEnd;
 
+	private int hitPointsStat;
+
+	public int HitPoints { get; set; }
+	public int StartHitPoints { get; private set; }
+
+	public override int HitPointsStat
+	{
+		get { return hitPointsStat; }
+		set
+		{
+			hitPointsStat = value;
+			StartHitPoints = (int)HitPointsCalculation(value, 1);
+		}
+	}
+
 	/// <summary>
-	/// The King with the stats of slot 0 of the stat collection.
+	/// The King with the stats of slot 0 of the stat collection and full hit points. He has no range
+	/// stat: he hits what stands on the next tile.
 	/// </summary>
 	public King(GameObject gameObject) : base(gameObject)
 	{
@@ -20,6 +36,8 @@ public class King : Warrior
 		WalkSpeedStat = stats.walkSpeedStat;
 		HitPointsStat = stats.hitpointsStat;
 		ArmorStat = stats.armorStat;
+		RangeStat = 10;
+		HitPoints = StartHitPoints;
 		NavigationType_ = Character.NavigationType.Floor;
 	}
 

@@ -622,6 +622,12 @@ public partial class LevelState : GameState
 				
 				break;
 			}
+			
+			// No dialog ends in Siege Mode to start the fight of the heroes and the King.
+			foreach(Character character in game.Characters)
+			{
+				game.StartCoroutine(FindNearestOpponentForHero(character));
+			}
 		
 			yield return null;
 		

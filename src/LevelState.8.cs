@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using PreviewLabs;
 using UnityEngine;
 
 public partial class LevelState : GameState
@@ -8,6 +9,33 @@ public partial class LevelState : GameState
 	/// Seconds between siege waves, before one more for each enemy inside.
 	/// </summary>
 	private const float SIEGE_MODE_WAVE_INTERVAL = 15.0F;
+
+	/// <summary>
+	/// A morale bonus round multiplies the heroes' attack speed, damage or range by this, while the
+	/// full bar empties over MORALE_BONUS_ROUND seconds.
+	/// </summary>
+	private const float MORALE_BONUS = 1.5F;
+	private const float MORALE_BONUS_ROUND = 10.0F;
+
+	/// <summary>
+	/// False while a comic page hides the result screen of a won level.
+	/// </summary>
+	private bool showResultScreen;
+
+	/// <summary>
+	/// Leaving the level takes its units and its in-game UI away and lets time run at its own speed.
+	/// </summary>
+	public override IEnumerator Exit()
+	{
+		Time.timeScale = 1;
+		while (game.Characters.Count > 0)
+		{
+			game.RemoveCharacter(game.Characters[0]);
+		}
+		UnityEngine.Object.Destroy(inGameUI);
+		UnityEngine.Object.Destroy(constructionPanel);
+		yield break;
+	}
 
 	/// <summary>
 	/// The finger going down on a hero or the King takes him (activeCharacter); released on another
@@ -139,9 +167,55 @@ public partial class LevelState : GameState
 		inGameUI.active = true;
 	}
 
+	/// <summary>
+	/// The fight of a hero or the King, from a dialog's end until the next dialog opens, the level
+	/// ends or he leaves it: unless frozen or stunned he hits the nearest enemy in his range, once
+	/// every AttackSpeed seconds. A hit does his damage, twice on a critical hit, less what the
+	/// enemy's armor stops; a morale bonus round quickens, strengthens or widens it.
+	/// </summary>
 	private IEnumerator FindNearestOpponentForHero(Character hero)
 	{
-		throw new NotImplementedException("Battle: combat, results, pause and HUD");
+		Warrior warrior = (Warrior)hero;
+		while (Fights(hero))
+		{
+			Enemy opponent = warrior.Frozen || hero.StunnedTime > 0 ? null : NearestEnemy(hero, warrior.Range * rangeBonus);
+			if (opponent == null)
+			{
+				yield return null;
+				continue;
+			}
+			float damage = hero.AttackDamage * damageBonus * (1 - opponent.Armor);
+			if (hero is Hero && UnityEngine.Random.value < ((Hero)hero).CriticalChance)
+			{
+				damage *= 2;
+			}
+			opponent.HitPoints -= Mathf.RoundToInt(damage);
+			for (float wait = hero.AttackSpeed / speedBonus; wait > 0 && Fights(hero); wait -= Time.deltaTime)
+			{
+				yield return null;
+			}
+		}
+	}
+
+	private bool Fights(Character hero)
+	{
+		return game.Characters.Contains(hero) && !game.DialogSystem.IsOpen() && !victory && !defeated;
+	}
+
+	private Enemy NearestEnemy(Character hero, float range)
+	{
+		Enemy nearest = null;
+		float nearestDistance = range * range;
+		foreach (Character character in game.Characters)
+		{
+			float distance = (character.Position2D - hero.Position2D).sqrMagnitude;
+			if (character is Enemy && ((Enemy)character).HitPoints > 0 && distance <= nearestDistance)
+			{
+				nearest = (Enemy)character;
+				nearestDistance = distance;
+			}
+		}
+		return nearest;
 	}
 
 	/// <summary>
@@ -209,19 +283,59 @@ public partial class LevelState : GameState
 		game.ClampCamera();
 	}
 
+	/// <summary>
+	/// Plays the level again from its start, at normal speed: what the last try left is cleared and
+	/// Init lays the level out anew.
+	/// </summary>
 	private void Restart()
 	{
-		throw new NotImplementedException("Battle: combat, results, pause and HUD");
+		Time.timeScale = 1;
+		doubleSpeed = false;
+		GameObject.Find("FastForward").GetComponent<Sprite>().PlayAnim(0);
+		levelState = 0;
+		enemiesDestroyed = 0;
+		wavesDestroyed = 0;
+		moralebarPoints = 0;
+		activeEnemyWaves.Clear();
+		comicPage = null;
+		keithListIndex = amyListIndex = godfreyListIndex = crazyListIndex = spudListIndex = carlListIndex = lordAntagonistIndex = -1;
+		game.StartCoroutine(Init());
 	}
 
+	/// <summary>
+	/// Keeps the siege's result in the active profile's slot: the waves survived and the orbs earned.
+	/// </summary>
 	private void SaveLevelData()
 	{
-		throw new NotImplementedException("Battle: combat, results, pause and HUD");
+		string key = "Profile" + Game.ACTIVE_PROFILE_INDEX + "_Siege" + game.LevelNumber;
+		PlayerPrefs.SetInt(key + "Waves", wavesDestroyed);
+		PlayerPrefs.SetInt(key + "Orbs", tempBlueOrbs + game.WaveBonus);
+		PlayerPrefs.Flush();
 	}
 
+	/// <summary>
+	/// The level is won; showResults false hides the result screen while a comic page shows.
+	/// </summary>
 	private void SetVictory(bool showResults)
 	{
-		throw new NotImplementedException("Battle: combat, results, pause and HUD");
+		showResultScreen = showResults;
+		if (!victory)
+		{
+			victory = true;
+			KeepOrbsFound();
+		}
+	}
+
+	/// <summary>
+	/// At the level's end the orbs found, and in Siege Mode those its waves earned, go into the
+	/// profile, which is saved; the result screen starts.
+	/// </summary>
+	private void KeepOrbsFound()
+	{
+		Game.PROFILES[Game.ACTIVE_PROFILE_INDEX].BlueOrbs += tempBlueOrbs + game.WaveBonus;
+		Game.PROFILES[Game.ACTIVE_PROFILE_INDEX].Save();
+		waitTimeBeforeFinalScreen = 0;
+		finalScreenTime = 0;
 	}
 
 	private void SkeletonBomberEffect(Vector3 position, bool damageUnits)
@@ -306,10 +420,18 @@ public partial class LevelState : GameState
 	}
 
 	/// <summary>
-	/// Enemies without hit points leave the level; a wave whose last enemy is gone is destroyed.
+	/// Enemies without hit points leave the level, each kill adding morale; a wave whose last enemy
+	/// is gone is destroyed, and earns an orb in Siege Mode. The King without hit points loses.
 	/// </summary>
 	private void RemoveDestroyedEnemies()
 	{
+		if (((King)game.Characters[kingListIndex]).HitPoints <= 0)
+		{
+			defeated = true;
+			showResultScreen = true;
+			KeepOrbsFound();
+			return;
+		}
 		for (int i = game.Characters.Count - 1; i >= 0; --i)
 		{
 			Enemy enemy = game.Characters[i] as Enemy;
@@ -317,6 +439,7 @@ public partial class LevelState : GameState
 			{
 				game.RemoveCharacter(enemy);
 				enemiesDestroyed++;
+				UpdateMorale(1);
 				foreach (ActiveEnemyWave wave in activeEnemyWaves)
 				{
 					wave.Enemies.Remove(enemy);
@@ -329,6 +452,10 @@ public partial class LevelState : GameState
 			{
 				wave.Destroyed = true;
 				wavesDestroyed++;
+				if (game.SiegeMode)
+				{
+					game.WaveBonus++;
+				}
 			}
 		}
 	}
@@ -377,9 +504,38 @@ public partial class LevelState : GameState
 		character.PathCoordinates = PathFinder.GetPathFinder().FindPath(game.Grid, character.CurrentTile, character.TargetTile, ((Warrior)character).NavigationType_, false, character);
 	}
 
+	/// <summary>
+	/// Fills the morale bar, unless a bonus round is emptying it; a full bar starts a bonus round.
+	/// </summary>
 	private void UpdateMorale(int amount)
 	{
-		throw new NotImplementedException("Battle: combat, results, pause and HUD");
+		if (bonusType != BonusType.None)
+		{
+			return;
+		}
+		moralebarPoints = Mathf.Clamp(moralebarPoints + amount, 0, moraleBarMax);
+		if (moralebarPoints == moraleBarMax)
+		{
+			game.StartCoroutine(MoraleBonusRound());
+		}
+	}
+
+	/// <summary>
+	/// A round of one bonus, speed, damage or range, taken at random, while the bar empties.
+	/// </summary>
+	private IEnumerator MoraleBonusRound()
+	{
+		bonusType = (BonusType)UnityEngine.Random.Range(1, 4);
+		speedBonus = bonusType == BonusType.Speed ? MORALE_BONUS : 1.0F;
+		damageBonus = bonusType == BonusType.Damage ? MORALE_BONUS : 1.0F;
+		rangeBonus = bonusType == BonusType.Range ? MORALE_BONUS : 1.0F;
+		while (moralebarPoints > 0)
+		{
+			yield return new WaitForSeconds(MORALE_BONUS_ROUND / moraleBarMax);
+			moralebarPoints = Mathf.Clamp(moralebarPoints - 1, 0, moraleBarMax);
+		}
+		bonusType = BonusType.None;
+		speedBonus = damageBonus = rangeBonus = 1.0F;
 	}
 
 	private void UpgradeAttackDamageHeroes(float multiplier)

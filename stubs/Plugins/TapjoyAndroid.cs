@@ -10,4 +10,14 @@ public class TapjoyAndroid
 	{
 		Calls.Add("showOffers");
 	}
+
+	public static void showFeaturedApp()
+	{
+		Calls.Add("showFeaturedApp");
+	}
+
+	public static void showDisplayAd()
+	{
+		Calls.Add("showDisplayAd");
+	}
 }

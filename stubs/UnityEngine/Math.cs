@@ -249,6 +249,14 @@ namespace UnityEngine
 			return max <= min ? min : generator.Next(min, max);
 		}
 
+		/// <summary>
+		/// From 0 to 1.
+		/// </summary>
+		public static float value
+		{
+			get { return (float)generator.NextDouble(); }
+		}
+
 		public static Vector2 insideUnitCircle
 		{
 			get
