@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 
@@ -241,7 +242,8 @@ namespace UnityEngine
 
 	/// <summary>
 	/// Data files (Resources/PATH.xml or .txt beside the program) load as TextAssets. Art, prefabs,
-	/// sounds and fonts do not exist here: they load as blank placeholders named after their path.
+	/// sounds and fonts do not exist here: they load as blank placeholders named after their path;
+	/// a prefab with a layout file (Resources/Prefabs/PATH.txt) gets the named children it lists.
 	/// </summary>
 	public sealed class Resources
 	{
@@ -260,6 +262,11 @@ namespace UnityEngine
 
 		private static Object Find(string path)
 		{
+			string layout = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt");
+			if (path.StartsWith("Prefabs/") && File.Exists(layout))
+			{
+				return LaidOut(Path.GetFileName(path), File.ReadAllLines(layout));
+			}
 			foreach (string extension in new string[] { ".xml", ".txt" })
 			{
 				string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + extension);
@@ -290,6 +297,27 @@ namespace UnityEngine
 			}
 			placeholder.name = path;
 			return placeholder;
+		}
+
+		/// <summary>
+		/// A blank prefab with one child per line "name x y z" (local position); '#' starts a comment.
+		/// </summary>
+		private static GameObject LaidOut(string name, string[] lines)
+		{
+			GameObject prefab = new GameObject(name, false);
+			foreach (string line in lines)
+			{
+				string[] fields = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+				if (fields.Length == 0 || fields[0].StartsWith("#"))
+				{
+					continue;
+				}
+				GameObject child = new GameObject(fields[0], false);
+				child.transform.parent = prefab.transform;
+				child.transform.localPosition = new Vector3(float.Parse(fields[1], CultureInfo.InvariantCulture), float.Parse(fields[2], CultureInfo.InvariantCulture), float.Parse(fields[3], CultureInfo.InvariantCulture));
+				prefab.layout.Add(child);
+			}
+			return prefab;
 		}
 	}
 

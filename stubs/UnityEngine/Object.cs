@@ -28,6 +28,12 @@ namespace UnityEngine
 			}
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
+			foreach (GameObject child in prefab.layout)
+			{
+				GameObject copy = new GameObject(child.name);
+				copy.transform.parent = clone.transform;
+				copy.transform.localPosition = child.transform.localPosition;
+			}
 			return clone;
 		}
 
@@ -131,6 +137,11 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 
+		/// <summary>
+		/// A prefab's named children from its layout file (see Resources), cloned by Instantiate.
+		/// </summary>
+		internal readonly List<GameObject> layout = new List<GameObject>();
+
 		public Transform transform { get; private set; }
 
 		/// <summary>
@@ -229,7 +240,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Positions only: a child's position is its parent's position plus its local position.
+	/// Positions only: a child's position is its parent's position plus its local position in the
+	/// parent's frame (see Frame); rotations are kept but turn nothing.
 	/// </summary>
 	public class Transform : Component
 	{
@@ -259,8 +271,31 @@ namespace UnityEngine
 
 		public Vector3 position
 		{
-			get { return parentTransform == null ? local : parentTransform.position + local; }
-			set { local = parentTransform == null ? value : value - parentTransform.position; }
+			get { return parentTransform == null ? local : parentTransform.position + parentTransform.Frame(local, false); }
+			set { local = parentTransform == null ? value : parentTransform.Frame(value - parentTransform.position, true); }
+		}
+
+		/// <summary>
+		/// A child's local offset turned to a world offset (or back when inverse): scaled by this and its
+		/// ancestors' localScale and, under the camera that looks straight down, local (x, y, z) turned to
+		/// world (x, -z, y). The components are searched, as GetComponent would attach a blank camera.
+		/// </summary>
+		private Vector3 Frame(Vector3 offset, bool inverse)
+		{
+			Vector3 scale = new Vector3(1f, 1f, 1f);
+			bool underCamera = false;
+			for (Transform ancestor = this; ancestor != null; ancestor = ancestor.parentTransform)
+			{
+				scale = new Vector3(scale.x * ancestor.localScale.x, scale.y * ancestor.localScale.y, scale.z * ancestor.localScale.z);
+				underCamera |= ancestor.gameObject.components.Exists(component => component is Camera);
+			}
+			if (inverse)
+			{
+				offset = underCamera ? new Vector3(offset.x, offset.z, -offset.y) : offset;
+				return new Vector3(offset.x / scale.x, offset.y / scale.y, offset.z / scale.z);
+			}
+			offset = new Vector3(offset.x * scale.x, offset.y * scale.y, offset.z * scale.z);
+			return underCamera ? new Vector3(offset.x, -offset.z, offset.y) : offset;
 		}
 
 		public void Translate(Vector3 translation)
