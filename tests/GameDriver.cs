@@ -54,8 +54,7 @@ public class GameDriver
 
 	protected static void TapButton(string text)
 	{
-		Rect rect = GUI.Calls.First(call => call.kind == "Button" && call.text == text).rect;
-		Tap(rect.x + rect.width / 2, rect.y + rect.height / 2);
+		TapRect(GUI.Calls.First(call => call.kind == "Button" && call.text == text).rect);
 	}
 
 	/// <summary>
@@ -69,10 +68,16 @@ public class GameDriver
 		game.LevelNumber = number;
 		game.SiegeMode = siege;
 		game.ChangeState(Game.State.LevelState);
-		while (game.Loading)
+		UntilLoaded();
+	}
+
+	protected void UntilLoaded()
+	{
+		do
 		{
 			EngineLoop.RunFrame();
 		}
+		while (game.Loading);
 	}
 
 	/// <summary>
@@ -91,6 +96,24 @@ public class GameDriver
 	protected T LevelField<T>(string name)
 	{
 		return (T)typeof(LevelState).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(CurrentState());
+	}
+
+	protected void SetLevelField(string name, object value)
+	{
+		typeof(LevelState).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(CurrentState(), value);
+	}
+
+	protected King TheKing()
+	{
+		return game.Characters.OfType<King>().Single();
+	}
+
+	/// <summary>
+	/// A tap in the middle of rect, in GUI pixels.
+	/// </summary>
+	protected static void TapRect(Rect rect)
+	{
+		Tap(rect.x + rect.width / 2, rect.y + rect.height / 2);
 	}
 
 	protected static string[] Drawn()

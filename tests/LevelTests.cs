@@ -5,11 +5,6 @@ using Xunit;
 
 public class LevelTests : GameDriver
 {
-	private King TheKing()
-	{
-		return game.Characters.OfType<King>().Single();
-	}
-
 	private Tile GateTile(int gate)
 	{
 		return game.Grid[(int)game.Gates[gate].GridCoordinates.x, (int)game.Gates[gate].GridCoordinates.y];
@@ -118,7 +113,7 @@ public class LevelTests : GameDriver
 	{
 		PlayLevel(1, true, 3);
 		Frames(1);
-		typeof(LevelState).GetField("siegeModeWaveWaitTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(CurrentState(), 0f);
+		SetLevelField("siegeModeWaveWaitTime", 0f);
 		Frames(1);
 
 		List<ActiveEnemyWave> waves = LevelField<List<ActiveEnemyWave>>("activeEnemyWaves");

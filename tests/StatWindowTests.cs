@@ -84,9 +84,9 @@ public class StatWindowTests : GameDriver
 		StartGame();
 		game.LevelNumber = 5;
 		PressS();
-		// King: attack damage 5 and hit points 100, times 1 + 4 * 0.30.
+		// King: attack damage 5 and hit points 300, times 1 + 4 * 0.30.
 		Assert.Equal(11f, DerivedValue(150), 3);
-		Assert.Equal(220f, DerivedValue(230), 3);
+		Assert.Equal(660f, DerivedValue(230), 3);
 		// Amy (slot 1): attack damage 8, times 1.
 		Tap(NEXT.x, NEXT.y);
 		Assert.Equal(8f, DerivedValue(150), 3);
