@@ -29,12 +29,6 @@ public class Enemy : Warrior
 		ChasingKing
 	}
 
-	/// <summary>
-	/// Seconds a hero stands stunned by an enemy's hit, before his resilience shortens it: heroes
-	/// have no hit points.
-	/// </summary>
-	private const float HERO_HIT_STUN = 1.0F;
-
 	private int hitPointsStat;
 	private float hitPointsMultiplier;
 	private float attackWait;
@@ -102,8 +96,8 @@ public class Enemy : Warrior
 
 	/// <summary>
 	/// A chasing enemy with a hero or the King in range stands and hits him every AttackSpeed
-	/// seconds: the King loses the damage his armor lets through, a hero is stunned. Otherwise it
-	/// walks on.
+	/// seconds: the King loses the damage his armor lets through, while a hero, who has no hit
+	/// points, only holds it up. Otherwise it walks on.
 	/// </summary>
 	public override void Update()
 	{
@@ -116,10 +110,6 @@ public class Enemy : Warrior
 			if (opponent is King)
 			{
 				((King)opponent).HitPoints -= Mathf.RoundToInt(AttackDamage * (1 - opponent.Armor));
-			}
-			else
-			{
-				opponent.Stun(HERO_HIT_STUN);
 			}
 		}
 		base.Update();
