@@ -257,10 +257,7 @@ public class Game : MonoBehaviour
 	/// </summary>
 	public void InitDynamicLevel(Level level)
 	{
-		while (Characters.Count > 0)
-		{
-			RemoveCharacter(Characters[0]);
-		}
+		RemoveCharacters();
 		foreach (GameObject element in dynamicElements)
 		{
 			Destroy(element);
@@ -334,6 +331,17 @@ public class Game : MonoBehaviour
 			character.CurrentTile.UnitEntity = null;
 		}
 		Characters.Remove(character);
+	}
+
+	/// <summary>
+	/// Takes every character out of the level.
+	/// </summary>
+	public void RemoveCharacters()
+	{
+		while (Characters.Count > 0)
+		{
+			RemoveCharacter(Characters[0]);
+		}
 	}
 
 	/// <summary>

@@ -28,10 +28,7 @@ public partial class LevelState : GameState
 	public override IEnumerator Exit()
 	{
 		Time.timeScale = 1;
-		while (game.Characters.Count > 0)
-		{
-			game.RemoveCharacter(game.Characters[0]);
-		}
+		game.RemoveCharacters();
 		UnityEngine.Object.Destroy(inGameUI);
 		UnityEngine.Object.Destroy(constructionPanel);
 		yield break;
@@ -307,9 +304,8 @@ public partial class LevelState : GameState
 	/// </summary>
 	private void SaveLevelData()
 	{
-		string key = "Profile" + Game.ACTIVE_PROFILE_INDEX + "_Siege" + game.LevelNumber;
-		PlayerPrefs.SetInt(key + "Waves", wavesDestroyed);
-		PlayerPrefs.SetInt(key + "Orbs", tempBlueOrbs + game.WaveBonus);
+		PlayerPrefs.SetInt(Profile.Key(Game.ACTIVE_PROFILE_INDEX, "Siege" + game.LevelNumber + "Waves"), wavesDestroyed);
+		PlayerPrefs.SetInt(Profile.Key(Game.ACTIVE_PROFILE_INDEX, "Siege" + game.LevelNumber + "Orbs"), tempBlueOrbs + game.WaveBonus);
 		PlayerPrefs.Flush();
 	}
 

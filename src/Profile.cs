@@ -53,7 +53,7 @@ public class Profile
 		PlayerPrefs.Flush();
 	}
 
-	private static string Key(int index, string member)
+	public static string Key(int index, string member)
 	{
 		return "Profile" + index + "_" + member;
 	}
