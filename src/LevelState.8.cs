@@ -235,9 +235,13 @@ public partial class LevelState : GameState
 		holdEnemyWaves = frozen;
 	}
 
+	/// <summary>
+	/// The King gets back amount hit points, up to his full health.
+	/// </summary>
 	private void HealKing(int amount)
 	{
-		throw new NotImplementedException("Story: the helicopter and the seventeen level scripts");
+		King king = (King)game.Characters[kingListIndex];
+		king.HitPoints = Math.Min(king.StartHitPoints, king.HitPoints + amount);
 	}
 
 	private void LoadDialog(int dialogNumber)
