@@ -1032,6 +1032,7 @@ public partial class LevelState : GameState
                         {
                             CloseConstructionPanel();
                             UnFreezeTheScene(false); 
+                            EnableInGameUI();
                         }
                     }
                 }  

@@ -31,6 +31,7 @@ public partial class LevelState : GameState
 		game.RemoveCharacters();
 		UnityEngine.Object.Destroy(inGameUI);
 		UnityEngine.Object.Destroy(constructionPanel);
+		RemoveWalls();
 		yield break;
 	}
 
@@ -137,6 +138,7 @@ public partial class LevelState : GameState
 	{
 		constructionMode = false;
 		constructionPanel.GetComponent<Sprite>().PlayAnim(0);
+		ClearBuildMarks();
 	}
 
 	private void DisableConstructionPanel()
@@ -149,9 +151,37 @@ public partial class LevelState : GameState
 		inGameUI.active = false;
 	}
 
+	/// <summary>
+	/// Building mode: a finger put down on a marked tile lays a wall there and on each marked tile
+	/// it is dragged across, one rubble each, until it lifts; "Close" leaves building mode.
+	/// </summary>
 	private void EditGrid()
 	{
-		throw new NotImplementedException("Building mode");
+		Vector2 touch = Game.InvertedScreenPosition();
+		if (Input.GetMouseButtonUp(0) && closeButtonRect.Contains(touch))
+		{
+			CloseConstructionPanel();
+			UnFreezeTheScene(false);
+			EnableInGameUI();
+			return;
+		}
+		Tile tile = TileAtScreenPoint(Input.mousePosition);
+		if (Input.GetMouseButtonDown(0))
+		{
+			bool onPanel = constructionButtonRect.Contains(touch) || closeButtonRect.Contains(touch);
+			readyToBuildNewWall = !onPanel && tile != null && approvedTilesForBuild.Contains(tile.GridPosition);
+			lastBuildTile = tile;
+			if (readyToBuildNewWall)
+			{
+				LayWall(tile);
+			}
+		}
+		readyToBuildNewWall = readyToBuildNewWall && Input.GetMouseButton(0);
+		while (readyToBuildNewWall && tile != null && lastBuildTile != tile)
+		{
+			lastBuildTile = StepTowards(lastBuildTile, tile);
+			LayWall(lastBuildTile);
+		}
 	}
 
 	private void EnableConstructionPanel()
@@ -256,6 +286,7 @@ public partial class LevelState : GameState
 	{
 		constructionMode = true;
 		constructionPanel.GetComponent<Sprite>().PlayAnim(1);
+		MarkTilesForBuild();
 	}
 
 	/// <summary>
@@ -299,6 +330,7 @@ public partial class LevelState : GameState
 		moralebarPoints = 0;
 		activeEnemyWaves.Clear();
 		comicPage = null;
+		RemoveWalls();
 		keithListIndex = amyListIndex = godfreyListIndex = crazyListIndex = spudListIndex = carlListIndex = lordAntagonistIndex = -1;
 		game.StartCoroutine(Init());
 	}
@@ -546,5 +578,109 @@ public partial class LevelState : GameState
 	private IEnumerator ZapKing()
 	{
 		throw new NotImplementedException("Story: the helicopter and the seventeen level scripts");
+	}
+
+	// Building mode
+
+	/// <summary>
+	/// "Close" on the open construction panel, right of the construction button.
+	/// </summary>
+	private Rect closeButtonRect = new Rect(0.185f * Screen.width, Screen.height * 0.80f, 0.15f * Screen.width, 0.2f * Screen.height);
+
+	/// <summary>
+	/// The tile of the last wall a drag in building mode laid or passed.
+	/// </summary>
+	private Tile lastBuildTile;
+
+	/// <summary>
+	/// While rubble lasts, a construction plane marks each tile where a wall may stand: on the map,
+	/// without a wall, with no unit on it or walking into it, and not on the King's way.
+	/// </summary>
+	private void MarkTilesForBuild()
+	{
+		ClearBuildMarks();
+		foreach (Tile tile in game.Grid)
+		{
+			if (rubble > 0 && tile.WallEntity == null && !tile.Disabled && !Occupied(tile))
+			{
+				approvedTilesForBuild.Add(tile.GridPosition);
+				GameObject plate = (GameObject)Instantiate(constructionPlanePrefab, Game.GetMapPosition(tile.WorldPosition, 0.01f), Quaternion.identity);
+				plate.name = "ConstructionPlane";
+				constructionWallPlates.Add(plate);
+			}
+		}
+	}
+
+	private bool Occupied(Tile tile)
+	{
+		foreach (Character character in game.Characters)
+		{
+			if (character.CurrentTile == tile || character.NextTile == tile || (character is King && character.PathCoordinates.Contains(tile.GridPosition)))
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	private void ClearBuildMarks()
+	{
+		foreach (GameObject plate in constructionWallPlates)
+		{
+			UnityEngine.Object.Destroy(plate);
+		}
+		constructionWallPlates.Clear();
+		approvedTilesForBuild.Clear();
+	}
+
+	/// <summary>
+	/// A wall on a marked tile for one rubble, its mark gone: enemies take new paths round it.
+	/// </summary>
+	private void LayWall(Tile tile)
+	{
+		int index = approvedTilesForBuild.IndexOf(tile.GridPosition);
+		if (index < 0)
+		{
+			return;
+		}
+		WallPiece wall = new WallPiece();
+		wall.Tile_ = tile;
+		wall.GameObject_ = (GameObject)Instantiate(Resources.Load("Prefabs/Props/WallPiece"), tile.WorldPosition, Quaternion.identity);
+		wall.GameObject_.name = "WallPiece";
+		tile.WallEntity = wall;
+		wallsPlacedByPlayer.Add(wall);
+		rubble--;
+		UnityEngine.Object.Destroy(constructionWallPlates[index]);
+		constructionWallPlates.RemoveAt(index);
+		approvedTilesForBuild.RemoveAt(index);
+		if (rubble == 0)
+		{
+			ClearBuildMarks();
+		}
+		UpdateAllCharacterPaths(true, false);
+	}
+
+	/// <summary>
+	/// The neighbour of from one step nearer to, so a fast drag misses no tile.
+	/// </summary>
+	private Tile StepTowards(Tile from, Tile to)
+	{
+		Vector2 offset = to.GridPosition - from.GridPosition;
+		Vector2 step = Math.Abs(offset.x) >= Math.Abs(offset.y) ? new Vector2(Math.Sign(offset.x), 0) : new Vector2(0, Math.Sign(offset.y));
+		return game.Grid[(int)(from.GridPosition.x + step.x), (int)(from.GridPosition.y + step.y)];
+	}
+
+	/// <summary>
+	/// The marks and the walls the player laid go: a new try, or another level, starts without them.
+	/// </summary>
+	private void RemoveWalls()
+	{
+		ClearBuildMarks();
+		foreach (WallPiece wall in wallsPlacedByPlayer)
+		{
+			wall.Tile_.WallEntity = null;
+			UnityEngine.Object.Destroy(wall.GameObject_);
+		}
+		wallsPlacedByPlayer.Clear();
 	}
 }
