@@ -82,12 +82,14 @@ public class BuildingTests : GameDriver
 	}
 
 	[Fact]
-	public void ARestartTakesTheLaidWallsAway()
+	public void TheButtonWithRubbleLeftClosesToTheHudAndARestartTakesTheWallsAway()
 	{
-		PlayLevelSixWithRubble(1);
+		PlayLevelSixWithRubble(2);
 		TapConstructionButton();
 		DragAcross(10, 17, 10, 17);
-		TapRect(LevelField<Rect>("closeButtonRect"));
+		TapConstructionButton();
+		Assert.False(LevelField<bool>("constructionMode"));
+		Assert.Contains(Language.MENU, Drawn());
 		TapRect(LevelField<Rect>("menuRect"));
 		TapButton(Language.RESTART);
 		UntilLoaded();
