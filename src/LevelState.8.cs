@@ -453,7 +453,7 @@ public partial class LevelState : GameState
 
 	/// <summary>
 	/// Enemies without hit points leave the level, each kill adding morale; a wave whose last enemy
-	/// is gone is destroyed, and earns an orb in Siege Mode. The King without hit points loses.
+	/// is gone, killed or taken away by a script, is destroyed, and earns an orb in Siege Mode. The King without hit points loses.
 	/// </summary>
 	private void RemoveDestroyedEnemies()
 	{
@@ -472,14 +472,11 @@ public partial class LevelState : GameState
 				game.RemoveCharacter(enemy);
 				enemiesDestroyed++;
 				UpdateMorale(1);
-				foreach (ActiveEnemyWave wave in activeEnemyWaves)
-				{
-					wave.Enemies.Remove(enemy);
-				}
 			}
 		}
 		foreach (ActiveEnemyWave wave in activeEnemyWaves)
 		{
+			wave.Enemies.RemoveAll(enemy => !game.Characters.Contains(enemy));
 			if (!wave.Destroyed && wave.Enemies.Count == 0)
 			{
 				wave.Destroyed = true;
