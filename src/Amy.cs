@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -11,17 +10,31 @@ public class Amy : Hero
 	/// <summary>
 	/// Takes the stats of slot 1 of the stat collection.
 	/// </summary>
-	public Amy(GameObject gameObject) : base(gameObject, 1)
+	public Amy(GameObject gameObject) : base(gameObject, 1, 2)
 	{
 	}
 
-	public void CloseActionCircleImmediately()
+	/// <summary>
+	/// Zap: LevelState asks for a wall tile to teleport to.
+	/// </summary>
+	protected override void StartSkill(int field)
 	{
-		throw new NotImplementedException("Hero skills and enemy specials");
+		AwaitingZapLocation = true;
 	}
 
+	/// <summary>
+	/// Amy stands on tile at once; her walk and its marks end.
+	/// </summary>
 	public void Teleport(Tile tile)
 	{
-		throw new NotImplementedException("Hero skills and enemy specials");
+		GameObject_.transform.position = Game.GetMapPosition(tile.WorldPosition, GameObject_.transform.position.y);
+		Occupy(tile);
+		foreach (GameObject mark in PathMarks)
+		{
+			UnityEngine.Object.Destroy(mark);
+		}
+		PathMarks.Clear();
+		PathCoordinates.Clear();
+		StartMoving();
 	}
 }

@@ -20,6 +20,9 @@ public class Character
 		Special1
 	}
 
+	private const float STUN_RADIUS = 15.0F;
+	private const float STUN_TIME = 3.0F;
+
 	private int attackDamageStat;
 	private int attackSpeedStat;
 	private int resilienceStat;
@@ -51,7 +54,7 @@ public class Character
 	public bool WalkEnabled { get; set; }
 	public bool Attacking { get; set; }
 	public bool Disabled { get; set; }
-	public bool ReadyToStun { get; set; }
+	public virtual bool ReadyToStun { get; set; }
 	public float StunnedTime { get; set; }
 	public float WalkSpeed { get; set; }
 	public float AttackDamage { get; private set; }
@@ -192,9 +195,20 @@ public class Character
 		StunnedTime = 0;
 	}
 
+	/// <summary>
+	/// Stuns for STUN_TIME seconds the opponents within STUN_RADIUS: heroes and the King for an
+	/// enemy, enemies for the others. It is done once: ReadyToStun goes down.
+	/// </summary>
 	public void StunOpponets(List<Character> characters)
 	{
-		throw new NotImplementedException("Hero skills and enemy specials");
+		foreach (Character character in characters)
+		{
+			if ((character is Enemy) != (this is Enemy) && (character.Position2D - Position2D).sqrMagnitude < STUN_RADIUS * STUN_RADIUS)
+			{
+				character.Stun(STUN_TIME);
+			}
+		}
+		ReadyToStun = false;
 	}
 
 	/// <summary>

@@ -5,13 +5,11 @@ using UnityEngine;
 /// </summary>
 public class Cyclops : Enemy
 {
-	public bool CanStun { get; set; }
-	public bool pendingParticle { get; set; }
-
 	/// <summary>
 	/// Takes the stats of slot 23 of the stat collection.
 	/// </summary>
 	public Cyclops(GameObject gameObject, int hitPointsLevel, int damageLevel, int speedLevel, ActiveEnemyWave wave) : base(23, gameObject, hitPointsLevel, damageLevel, speedLevel, wave)
 	{
+		stomps = true;
 	}
 }

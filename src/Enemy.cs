@@ -29,9 +29,21 @@ public class Enemy : Warrior
 		ChasingKing
 	}
 
+	/// <summary>
+	/// Seconds of fighting between two stomps of an enemy that stomps.
+	/// </summary>
+	private const float STOMP_INTERVAL = 4.0F;
+
 	private int hitPointsStat;
 	private float hitPointsMultiplier;
 	private float attackWait;
+	private float stompWait;
+
+	/// <summary>
+	/// A giant or cyclops stomps while it fights: LevelState stuns the heroes and the King near it
+	/// (CanStun) and shows the stomp's dust (pendingParticle).
+	/// </summary>
+	protected bool stomps;
 
 	public Enemy.State State_ { get; set; }
 	public int HitPoints { get; set; }
@@ -39,6 +51,12 @@ public class Enemy : Warrior
 	public float StartWalkSpeed { get; set; }
 	public int PriorityStat { get; set; }
 	public bool MustUpdatePath { get; set; }
+	public bool CanStun { get; set; }
+	public bool pendingParticle { get; set; }
+	/// <summary>
+	/// The hero or King the enemy hit at in its last frame, or null.
+	/// </summary>
+	protected Warrior Opponent { get; private set; }
 
 	public override int HitPointsStat
 	{
@@ -97,20 +115,28 @@ public class Enemy : Warrior
 	/// <summary>
 	/// A chasing enemy with a hero or the King in range stands and hits him every AttackSpeed
 	/// seconds: the King loses the damage his armor lets through, while a hero, who has no hit
-	/// points, only holds it up. Otherwise it walks on.
+	/// points, only holds it up. Otherwise it walks on. One that stomps stomps every STOMP_INTERVAL
+	/// seconds of the fight.
 	/// </summary>
 	public override void Update()
 	{
-		Warrior opponent = State_ != Enemy.State.ChasingKing || Frozen || StunnedTime > 0 ? null : FindOpponent();
-		Attacking = opponent != null;
+		Opponent = State_ != Enemy.State.ChasingKing || Frozen || StunnedTime > 0 ? null : FindOpponent();
+		Attacking = Opponent != null;
 		attackWait -= Time.deltaTime;
 		if (Attacking && attackWait <= 0)
 		{
 			attackWait = AttackSpeed;
-			if (opponent is King)
+			if (Opponent is King)
 			{
-				((King)opponent).HitPoints -= Mathf.RoundToInt(AttackDamage * (1 - opponent.Armor));
+				((King)Opponent).HitPoints -= Mathf.RoundToInt(AttackDamage * (1 - Opponent.Armor));
 			}
+		}
+		stompWait = Attacking && stomps ? stompWait + Time.deltaTime : 0;
+		if (stompWait >= STOMP_INTERVAL)
+		{
+			stompWait = 0;
+			CanStun = true;
+			pendingParticle = true;
 		}
 		base.Update();
 	}

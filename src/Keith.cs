@@ -1,5 +1,5 @@
-using System;
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -7,6 +7,14 @@ using UnityEngine;
 /// </summary>
 public class Keith : Hero
 {
+	/// <summary>
+	/// The rolling stone: seconds it takes to come up, world units a second at full tilt, and the
+	/// reach of its hits.
+	/// </summary>
+	private const float SUMMON_TIME = 1.0F;
+	private const float ROLL_SPEED = 40.0F;
+	private const float BALL_RADIUS = 8.0F;
+
 	public int RockOutStat { get; set; }
 	public bool pendingRollingRock { get; set; }
 	public bool pendingRollingRockEnd { get; set; }
@@ -17,7 +25,7 @@ public class Keith : Hero
 	/// <summary>
 	/// Takes the stats of slot 2 of the stat collection; his rock flies with him.
 	/// </summary>
-	public Keith(GameObject gameObject) : base(gameObject, 2)
+	public Keith(GameObject gameObject) : base(gameObject, 2, 0)
 	{
 		flyingRock = new GameObject("flyingRock");
 		flyingRock.transform.position = gameObject.transform.position;
@@ -26,11 +34,52 @@ public class Keith : Hero
 
 	public void InitRollingRockSkill()
 	{
-		throw new NotImplementedException("Hero skills and enemy specials");
+		MakeSkillReady(0);
 	}
 
+	/// <summary>
+	/// Rolling Rock: LevelState freezes the scene and runs SummonBall.
+	/// </summary>
+	protected override void StartSkill(int field)
+	{
+		pendingRollingRock = true;
+	}
+
+	/// <summary>
+	/// The stone comes up a tile above Keith, then rolls for the skill's duration where the device's
+	/// tilt (Input.acceleration) steers it, over the map, hurting each enemy it meets once by the
+	/// skill's damage. The camera is free again when it has gone.
+	/// </summary>
 	public IEnumerator SummonBall()
 	{
-		throw new NotImplementedException("Hero skills and enemy specials");
+		Vector3 start = Game.GetMapPosition(GameObject_.transform.position + new Vector3(0, 0, Tile.SIZE), 0.2f);
+		summonParticle = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Particles/Summon"), start, Quaternion.identity);
+		yield return new WaitForSeconds(SUMMON_TIME);
+		UnityEngine.Object.Destroy(summonParticle);
+		rollingStoneBall = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Props/RollingStone"), start, Quaternion.identity);
+		rollingStoneBall.name = "RollingStone";
+		pendingRollingRockEnd = true;
+		Tile[,] grid = PathFinder.GetPathFinder().Grid;
+		List<Enemy> hit = new List<Enemy>();
+		for (float time = SkillValue(0, 1); time > 0; time -= Time.deltaTime)
+		{
+			Vector3 position = rollingStoneBall.transform.position + new Vector3(Input.acceleration.x, 0, Input.acceleration.y) * ROLL_SPEED * Time.deltaTime;
+			position.x = Mathf.Clamp(position.x, 0, (grid.GetLength(0) - 1) * Tile.SIZE);
+			position.z = Mathf.Clamp(position.z, 0, (grid.GetLength(1) - 1) * Tile.SIZE);
+			rollingStoneBall.transform.position = position;
+			foreach (Enemy enemy in EnemiesNear(position, BALL_RADIUS))
+			{
+				if (!hit.Contains(enemy))
+				{
+					hit.Add(enemy);
+					Hurt(enemy, SkillValue(0, 0));
+				}
+			}
+			yield return null;
+		}
+		UnityEngine.Object.Destroy(rollingStoneBall);
+		rollingStoneBall = null;
+		Game.CameraRollingStone = false;
+		Game.CameraLocked = false;
 	}
 }

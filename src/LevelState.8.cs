@@ -37,11 +37,15 @@ public partial class LevelState : GameState
 	/// <summary>
 	/// The finger going down on a hero or the King takes him (activeCharacter); released on another
 	/// tile it sends him there along his own kind of path, with a mark on each tile, unless he may
-	/// not move. Released on his own tile he stays chosen. lastActiveCharacter is the one the last
-	/// release held, or null.
+	/// not move. Released on his own tile he stays chosen, and a hero opens his action circle.
+	/// lastActiveCharacter is the one the last release held, or null.
 	/// </summary>
 	private void ChangeCharacterPosition()
 	{
+		if (UseActionCircle())
+		{
+			return;
+		}
 		Tile touchedTile = TileAtScreenPoint(Input.mousePosition);
 		if (Input.GetMouseButtonDown(0))
 		{
@@ -58,6 +62,10 @@ public partial class LevelState : GameState
 					MoveCharacter(activeCharacter, touchedTile);
 				}
 				activeCharacter = null;
+			}
+			else if (activeCharacter is Hero && touchedTile == activeCharacter.CurrentTile)
+			{
+				((Hero)activeCharacter).OpenActionCircle();
 			}
 		}
 	}
@@ -125,9 +133,14 @@ public partial class LevelState : GameState
 		}
 	}
 
+	/// <summary>
+	/// Amy, teleported, collects what lies on her new tile.
+	/// </summary>
 	private IEnumerator CheckItemsAmy()
 	{
-		throw new NotImplementedException("Hero skills and enemy specials");
+		CheckForPowerOrb(game.Characters[amyListIndex]);
+		CheckForRubble(game.Characters[amyListIndex]);
+		yield break;
 	}
 
 	/// <summary>
@@ -298,6 +311,11 @@ public partial class LevelState : GameState
 		wavesDestroyed = 0;
 		moralebarPoints = 0;
 		activeEnemyWaves.Clear();
+		foreach (SkeletonBomb bomb in skeletonBombs)
+		{
+			UnityEngine.Object.Destroy(bomb.GameObject_);
+		}
+		skeletonBombs.Clear();
 		comicPage = null;
 		keithListIndex = amyListIndex = godfreyListIndex = crazyListIndex = spudListIndex = carlListIndex = lordAntagonistIndex = -1;
 		game.StartCoroutine(Init());
@@ -338,9 +356,27 @@ public partial class LevelState : GameState
 		finalScreenTime = 0;
 	}
 
+	/// <summary>
+	/// A sapper's bomb goes off at position; with damageUnits the enemies and the King within
+	/// BOMB_RADIUS lose BOMB_DAMAGE hit points.
+	/// </summary>
 	private void SkeletonBomberEffect(Vector3 position, bool damageUnits)
 	{
-		throw new NotImplementedException("Hero skills and enemy specials");
+		Instantiate(skeletonBomParticle, position, Quaternion.identity);
+		foreach (Character character in game.Characters)
+		{
+			if (damageUnits && (character.Position2D - new Vector2(position.x, position.z)).sqrMagnitude < BOMB_RADIUS * BOMB_RADIUS)
+			{
+				if (character is Enemy)
+				{
+					((Enemy)character).HitPoints -= BOMB_DAMAGE;
+				}
+				else if (character is King)
+				{
+					((King)character).HitPoints -= BOMB_DAMAGE;
+				}
+			}
+		}
 	}
 
 	private IEnumerator StartLordAttack(bool fromLeft, int unitCount, Enemy.Type unitType, int unitHitPoints, string lordShout, string heroShout, int heroIndex, int delayPercent = 0)
@@ -420,8 +456,9 @@ public partial class LevelState : GameState
 	}
 
 	/// <summary>
-	/// Enemies without hit points leave the level, each kill adding morale; a wave whose last enemy
-	/// is gone is destroyed, and earns an orb in Siege Mode. The King without hit points loses.
+	/// Enemies without hit points leave the level, each kill adding morale, once a bomber zombie has
+	/// stunned those near it; a sapper's bomb stays. A wave whose last enemy is gone is destroyed,
+	/// and earns an orb in Siege Mode. The King without hit points loses.
 	/// </summary>
 	private void RemoveDestroyedEnemies()
 	{
@@ -435,8 +472,12 @@ public partial class LevelState : GameState
 		for (int i = game.Characters.Count - 1; i >= 0; --i)
 		{
 			Enemy enemy = game.Characters[i] as Enemy;
-			if (enemy != null && enemy.HitPoints <= 0)
+			if (enemy != null && enemy.HitPoints <= 0 && !enemy.ReadyToStun)
 			{
+				if (enemy is BomberSkeleton)
+				{
+					DropBomb((BomberSkeleton)enemy);
+				}
 				game.RemoveCharacter(enemy);
 				enemiesDestroyed++;
 				UpdateMorale(1);
@@ -546,5 +587,76 @@ public partial class LevelState : GameState
 	private IEnumerator ZapKing()
 	{
 		throw new NotImplementedException("Story: the helicopter and the seventeen level scripts");
+	}
+
+	// Hero skills and enemy specials
+
+	/// <summary>
+	/// What a sapper's bomb does to those near it.
+	/// </summary>
+	private const float BOMB_RADIUS = 15.0F;
+	private const int BOMB_DAMAGE = 40;
+
+	/// <summary>
+	/// A release on a ready icon of the open action circle starts that skill and is used up; any
+	/// release closes the circle.
+	/// </summary>
+	private bool UseActionCircle()
+	{
+		foreach (Character character in game.Characters)
+		{
+			Hero hero = character as Hero;
+			if (hero == null || !hero.ActionCircleOpen || !Input.GetMouseButtonUp(0))
+			{
+				continue;
+			}
+			hero.CloseActionCircleImmediately();
+			for (int field = 0; field < 2; field++)
+			{
+				if (hero.SkillReady(field) && hero.SkillIconRect(field).Contains(Game.InvertedScreenPosition()))
+				{
+					hero.UseSkill(field);
+					activeCharacter = lastActiveCharacter = null;
+					return true;
+				}
+			}
+		}
+		return false;
+	}
+
+	private void DrawActionCircles()
+	{
+		foreach (Character character in game.Characters)
+		{
+			if (character is Hero)
+			{
+				((Hero)character).DrawActionCircle();
+			}
+		}
+	}
+
+	/// <summary>
+	/// A sapper who reached the King blows up there; one who fell leaves his bomb on his tiles, for a
+	/// tap to arm.
+	/// </summary>
+	private void DropBomb(BomberSkeleton sapper)
+	{
+		Vector3 position = sapper.GameObject_.transform.position;
+		if (sapper.ReachedKing)
+		{
+			SkeletonBomberEffect(position, true);
+			return;
+		}
+		SkeletonBomb bomb = new SkeletonBomb();
+		bomb.GameObject_ = (GameObject)Instantiate(Resources.Load("Prefabs/Props/SkeletonBomb"), position, Quaternion.identity);
+		bomb.GameObject_.name = "SkeletonBomb";
+		bomb.Tile1 = sapper.CurrentTile;
+		bomb.Tile2 = sapper.NextTile;
+		bomb.Tile1.CarryingBomb = true;
+		if (bomb.Tile2 != null)
+		{
+			bomb.Tile2.CarryingBomb = true;
+		}
+		skeletonBombs.Add(bomb);
 	}
 }

@@ -24,6 +24,7 @@ public partial class LevelState : GameState
 			if (inGameUI.active)
 			{
 				DrawHUD();
+				DrawActionCircles();
 			}
 			if (constructionPanel.active)
 			{

@@ -12,7 +12,16 @@ public class Spud : Hero
 	/// <summary>
 	/// Takes the stats of slot 4 of the stat collection.
 	/// </summary>
-	public Spud(GameObject gameObject) : base(gameObject, 4)
+	public Spud(GameObject gameObject) : base(gameObject, 4, 10)
 	{
+	}
+
+	/// <summary>
+	/// Screech: LevelState adds the skill's morale bonus to the morale bar.
+	/// </summary>
+	protected override void StartSkill(int field)
+	{
+		MoraleBoost = (int)SkillValue(1, 0);
+		MoraleBoostReady = true;
 	}
 }
