@@ -6,7 +6,8 @@ using UnityEngine;
 public class Godfrey : Hero
 {
 	/// <summary>
-	/// The reach of the badger cloud; the enemies under it are hurt once a second.
+	/// The reach of the badger cloud; the enemies under it are hurt once a second, from half a second
+	/// after it came.
 	/// </summary>
 	private const float CLOUD_RADIUS = 15.0F;
 
@@ -32,7 +33,7 @@ public class Godfrey : Hero
 			badgerTarget = value;
 			CreateBadgerCloud = true;
 			cloudTimeLeft = FierceCreatureDuration;
-			cloudHitWait = 0;
+			cloudHitWait = 0.5F;
 		}
 	}
 
