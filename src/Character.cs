@@ -112,6 +112,15 @@ public class Character
 	}
 
 	/// <summary>
+	/// The character hits multiplier times as hard as his damage stat says.
+	/// </summary>
+	public void SetDamageMultiplier(float multiplier)
+	{
+		damageMultiplier = multiplier;
+		AttackDamage = AttackDamageCalculation(attackDamageStat, multiplier);
+	}
+
+	/// <summary>
 	/// A unit shown by gameObject, standing where that object stands.
 	/// </summary>
 	public Character(GameObject gameObject)

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -29,9 +32,25 @@ public class Enemy : Warrior
 		ChasingKing
 	}
 
+	/// <summary>
+	/// An enemy shouts once in at most this many tiles of its walk.
+	/// </summary>
+	private const int SHOUT_TILES = 12;
+
+	/// <summary>
+	/// The Language prefix of each kind's shouts (ZOMBSHOUT0, ZOMBSHOUT1, ...); the other kinds are
+	/// skeletons.
+	/// </summary>
+	private static readonly Dictionary<string, string> shoutKinds = new Dictionary<string, string>
+	{
+		{ "CommonZombie", "ZOMBSHOUT" }, { "BomberZombie", "ZOMBSHOUT" }, { "Blob", "BLOBSHOUT" }, { "MegaBlob", "BLOBSHOUT" },
+		{ "SkeletonClown", "CLOWNSHOUT" }, { "GiantGiant", "GIANTSHOUT" }, { "Cyclops", "GIANTSHOUT" }, { "Dragon", "DRAGONSHOUT" }
+	};
+
 	private int hitPointsStat;
 	private float hitPointsMultiplier;
 	private float attackWait;
+	private int tilesBeforeShout = Random.Range(1, SHOUT_TILES + 1);
 
 	public Enemy.State State_ { get; set; }
 	public int HitPoints { get; set; }
@@ -53,7 +72,8 @@ public class Enemy : Warrior
 	/// <summary>
 	/// An enemy with the stats of its slot in the stat collection, its hit points, damage and walk
 	/// speed times their level, and one of wave's enemies when a wave brings it. It walks on the
-	/// floor and starts with full hit points.
+	/// floor and starts with full hit points. Now and then, on a new tile of its walk, it shouts one
+	/// of its kind's lines, which LevelState shows once.
 	/// </summary>
 	public Enemy(int statSlot, GameObject gameObject, int hitPointsLevel, int damageLevel, int speedLevel, ActiveEnemyWave wave) : base(gameObject)
 	{
@@ -113,6 +133,25 @@ public class Enemy : Warrior
 			}
 		}
 		base.Update();
+		if (ReachedNewTile && --tilesBeforeShout == 0)
+		{
+			Shout = RandomShout();
+			tilesBeforeShout = Random.Range(1, SHOUT_TILES + 1);
+		}
+	}
+
+	/// <summary>
+	/// One of the Language lines of the enemy's kind, taken at random.
+	/// </summary>
+	private string RandomShout()
+	{
+		string kind;
+		if (!shoutKinds.TryGetValue(GetType().Name, out kind))
+		{
+			kind = "SKELSHOUT";
+		}
+		FieldInfo[] lines = typeof(Language).GetFields().Where(field => field.Name.StartsWith(kind)).ToArray();
+		return (string)lines[Random.Range(0, lines.Length)].GetValue(null);
 	}
 
 	/// <summary>

@@ -33,6 +33,15 @@ public partial class LevelState : GameState
             
             HandSystem.GetHandSystem().Stop();
             UnFreezeTheScene(false);
+
+            // The heroes and the King fight again once the hints are read, as after a dialog.
+            foreach (Character character in game.Characters)
+            {
+                if (character is Hero || character is King)
+                {
+                    game.StartCoroutine(FindNearestOpponentForHero(character));
+                }
+            }
             
             if (Game.TAPJOY_IS_ACTIVE) 
                 game.StartCoroutine(game.EnableBannerWithDelay(1.0f));    
@@ -207,6 +216,11 @@ public partial class LevelState : GameState
                 EnableInGameUI();
                 UnFreezeTheScene(true);
             }
+        }
+
+        if (helicopterCanMove)
+        {
+            UpdateHelicopter();
         }
 
         if (game.SiegeMode == false)

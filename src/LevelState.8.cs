@@ -31,6 +31,7 @@ public partial class LevelState : GameState
 		game.RemoveCharacters();
 		UnityEngine.Object.Destroy(inGameUI);
 		UnityEngine.Object.Destroy(constructionPanel);
+		UnityEngine.Object.Destroy(helicopter);
 		yield break;
 	}
 
@@ -165,8 +166,8 @@ public partial class LevelState : GameState
 	}
 
 	/// <summary>
-	/// The fight of a hero or the King, from a dialog's end until the next dialog opens, the level
-	/// ends or he leaves it: unless frozen or stunned he hits the nearest enemy in his range, once
+	/// The fight of a hero or the King, from a dialog's or the hints' end until the next dialog or
+	/// hint shows, the level ends or he leaves it: unless frozen or stunned he hits the nearest enemy in his range, once
 	/// every AttackSpeed seconds. A hit does his damage, twice on a critical hit, less what the
 	/// enemy's armor stops; a morale bonus round quickens, strengthens or widens it.
 	/// </summary>
@@ -196,7 +197,7 @@ public partial class LevelState : GameState
 
 	private bool Fights(Character hero)
 	{
-		return game.Characters.Contains(hero) && !game.DialogSystem.IsOpen() && !victory && !defeated;
+		return game.Characters.Contains(hero) && !game.DialogSystem.IsOpen() && !MessageSystem.GetMessageSystem().isShowing() && !victory && !defeated;
 	}
 
 	private Enemy NearestEnemy(Character hero, float range)
@@ -343,9 +344,43 @@ public partial class LevelState : GameState
 		throw new NotImplementedException("Hero skills and enemy specials");
 	}
 
+	/// <summary>
+	/// The lord's attack: he shouts lordShout; LORD_ATTACK_DELAY seconds later the hero at heroIndex
+	/// shouts heroShout and unitCount enemies of unitType, each with unitHitPoints hit points, come
+	/// out on the tile left or right of the lord and chase the King, one every delayPercent
+	/// hundredths of a second (all at once at 0). An empty shout is not shown. The attack ends when
+	/// the lord leaves the level.
+	/// </summary>
 	private IEnumerator StartLordAttack(bool fromLeft, int unitCount, Enemy.Type unitType, int unitHitPoints, string lordShout, string heroShout, int heroIndex, int delayPercent = 0)
 	{
-		throw new NotImplementedException("Story: the helicopter and the seventeen level scripts");
+		Character lord = game.Characters[lordAntagonistIndex];
+		PopShout(lordShout, lord);
+		yield return new WaitForSeconds(LORD_ATTACK_DELAY);
+		if (!game.Characters.Contains(lord))
+		{
+			yield break;
+		}
+		PopShout(heroShout, game.Characters[heroIndex]);
+		Tile tile = game.Grid[(int)lord.CurrentTile.GridPosition.x + (fromLeft ? -1 : 1), (int)lord.CurrentTile.GridPosition.y];
+		for (int i = 0; i < unitCount && game.Characters.Contains(lord); i++)
+		{
+			Enemy enemy = game.AddEnemy(unitType, tile, 1, null);
+			enemy.HitPoints = enemy.StartHitPoints = unitHitPoints;
+			UpdateCharacterPath(enemy);
+			enemy.StartChasingKing();
+			if (delayPercent > 0)
+			{
+				yield return new WaitForSeconds(delayPercent / 100.0F);
+			}
+		}
+	}
+
+	private void PopShout(string text, Character speaker)
+	{
+		if (text.Length > 0)
+		{
+			game.DialogSystem.AddPopup(text, SHOUT_TIME, speaker);
+		}
 	}
 
 	/// <summary>
@@ -438,6 +473,10 @@ public partial class LevelState : GameState
 			if (enemy != null && enemy.HitPoints <= 0)
 			{
 				game.RemoveCharacter(enemy);
+				if (enemy is LordAntagonist)
+				{
+					lordAntagonistIndex = -1;
+				}
 				enemiesDestroyed++;
 				UpdateMorale(1);
 				foreach (ActiveEnemyWave wave in activeEnemyWaves)
@@ -460,9 +499,23 @@ public partial class LevelState : GameState
 		}
 	}
 
+	/// <summary>
+	/// The King stands on tile at once, his walk and its marks gone; the enemies take new paths to
+	/// him.
+	/// </summary>
 	private void TeleportKing(Tile tile)
 	{
-		throw new NotImplementedException("Story: the helicopter and the seventeen level scripts");
+		Character king = game.Characters[kingListIndex];
+		foreach (GameObject mark in king.PathMarks)
+		{
+			UnityEngine.Object.Destroy(mark);
+		}
+		king.PathMarks.Clear();
+		king.PathCoordinates.Clear();
+		king.StartMoving();
+		king.Occupy(tile);
+		king.GameObject_.transform.position = Game.GetMapPosition(tile.WorldPosition, king.GameObject_.transform.position.y);
+		UpdateAllCharacterPaths(true, false);
 	}
 
 	private void UnFreezeTheScene(bool forSpecialMove)
@@ -538,13 +591,107 @@ public partial class LevelState : GameState
 		speedBonus = damageBonus = rangeBonus = 1.0F;
 	}
 
+	/// <summary>
+	/// Every hero hits multiplier times as hard as his stats say, from now on in this try.
+	/// </summary>
 	private void UpgradeAttackDamageHeroes(float multiplier)
 	{
-		throw new NotImplementedException("Story: the helicopter and the seventeen level scripts");
+		foreach (Character character in game.Characters)
+		{
+			if (character.GetType().BaseType == typeof(Hero))
+			{
+				character.SetDamageMultiplier(multiplier);
+			}
+		}
 	}
 
+	/// <summary>
+	/// The lord's fireball flies from him to the King at FIREBALL_SPEED and costs him ZAP_DAMAGE hit
+	/// points; it is gone if the King leaves the level first.
+	/// </summary>
 	private IEnumerator ZapKing()
 	{
-		throw new NotImplementedException("Story: the helicopter and the seventeen level scripts");
+		Character king = game.Characters[kingListIndex];
+		fireBall = (GameObject)Instantiate(Resources.Load("Prefabs/Particles/Fireball"), game.Characters[lordAntagonistIndex].GameObject_.transform.position, Quaternion.identity);
+		fireBall.name = "Fireball";
+		while (game.Characters.Contains(king) && (fireBall.transform.position - king.GameObject_.transform.position).sqrMagnitude > 0.0001F)
+		{
+			fireBall.transform.position = Vector3.MoveTowards(fireBall.transform.position, king.GameObject_.transform.position, FIREBALL_SPEED * Time.deltaTime);
+			yield return null;
+		}
+		UnityEngine.Object.Destroy(fireBall);
+		if (game.Characters.Contains(king))
+		{
+			((King)king).HitPoints -= ZAP_DAMAGE;
+		}
+	}
+
+	/// <summary>
+	/// The lord's units come LORD_ATTACK_DELAY seconds after his shout; a shout shows SHOUT_TIME
+	/// seconds. His fireball flies FIREBALL_SPEED units a second and costs the King ZAP_DAMAGE.
+	/// </summary>
+	private const float LORD_ATTACK_DELAY = 1.0F;
+	private const float SHOUT_TIME = 3.0F;
+	private const float FIREBALL_SPEED = 60.0F;
+	private const int ZAP_DAMAGE = 50;
+
+	/// <summary>
+	/// The helicopter comes from HELICOPTER_DISTANCE units south-east of the Inn at HELICOPTER_HEIGHT,
+	/// its rotor slows for HELICOPTER_LANDING seconds on the ground, and it stays HELICOPTER_STAY
+	/// seconds before it takes off.
+	/// </summary>
+	private const float HELICOPTER_DISTANCE = 30.0F;
+	private const float HELICOPTER_HEIGHT = 10.0F;
+	private const float HELICOPTER_LANDING = 1.0F;
+	private const float HELICOPTER_STAY = 2.0F;
+
+	/// <summary>
+	/// The helicopter's state machine, run each frame while helicopterCanMove:
+	/// 0 it appears away from the Inn; 1 it flies over the Inn at HELICOPTER_SPEED; 2 it comes down
+	/// onto it; 3 its rotor runs down; 4 it has landed, and the level scripts let the heroes out;
+	/// HELICOPTER_STAY seconds later it takes off (5) and flies off, as level 1's state 20 flies
+	/// it, until it is 60 units from the Inn and gone (6). In level 1 it stays landed: Keith leaves
+	/// in it when the script says so.
+	/// </summary>
+	private void UpdateHelicopter()
+	{
+		Vector3 inn = Game.GetMapPosition(game.Inn.GameObject_.transform.position, 0.1F);
+		Vector3 overInn = Game.GetMapPosition(inn, HELICOPTER_HEIGHT);
+		if (helicopterState == 0)
+		{
+			UnityEngine.Object.Destroy(helicopter);
+			helicopter = (GameObject)Instantiate(Resources.Load("Prefabs/Props/Helicopter"), overInn + new Vector3(0.5F, 0, -1) * HELICOPTER_DISTANCE, Quaternion.identity);
+			helicopter.name = "Helicopter";
+			helicopter.GetComponent<Sprite>().PlayAnim(0);
+			helicopterState = 1;
+		}
+		else if (helicopterState == 1 || helicopterState == 2)
+		{
+			Vector3 target = helicopterState == 1 ? overInn : inn;
+			helicopter.transform.position = Vector3.MoveTowards(helicopter.transform.position, target, HELICOPTER_SPEED * Time.deltaTime);
+			if ((helicopter.transform.position - target).sqrMagnitude < 0.0001F)
+			{
+				helicopterState++;
+				helicopterWaitTime = 0;
+			}
+		}
+		else if (helicopterState == 3 || helicopterState == 4)
+		{
+			helicopterWaitTime += Time.deltaTime;
+			if (helicopterWaitTime > (helicopterState == 3 ? HELICOPTER_LANDING : HELICOPTER_STAY) && (helicopterState == 3 || game.LevelNumber != 1))
+			{
+				helicopterState++;
+				helicopterWaitTime = 0;
+			}
+		}
+		else if (helicopterState == 5)
+		{
+			helicopter.transform.Translate(new Vector3(-0.5F, 0, 1) * Time.deltaTime * HELICOPTER_SPEED * 3.0F);
+			if ((helicopter.transform.position - inn).sqrMagnitude > Mathf.Pow(60.0F, 2.0F))
+			{
+				UnityEngine.Object.Destroy(helicopter);
+				helicopterState = 6;
+			}
+		}
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -13,13 +12,19 @@ public class LordAntagonist : Enemy
 	{
 	}
 
+	/// <summary>
+	/// He gets back all his hit points.
+	/// </summary>
 	public void Heal()
 	{
-		throw new NotImplementedException("Story: the helicopter and the seventeen level scripts");
+		HitPoints = StartHitPoints;
 	}
 
+	/// <summary>
+	/// His hit points left, from 0 to 1 of his full health.
+	/// </summary>
 	public float HitpointsPercentage()
 	{
-		throw new NotImplementedException("Story: the helicopter and the seventeen level scripts");
+		return (float)HitPoints / StartHitPoints;
 	}
 }
