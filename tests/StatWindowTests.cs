@@ -87,9 +87,9 @@ public class StatWindowTests : GameDriver
 		// King: attack damage 5 and hit points 300, times 1 + 4 * 0.30.
 		Assert.Equal(11f, DerivedValue(150), 3);
 		Assert.Equal(660f, DerivedValue(230), 3);
-		// Amy (slot 1): attack damage 8, times 1.
+		// Amy (slot 1): attack damage 16, times 1.
 		Tap(NEXT.x, NEXT.y);
-		Assert.Equal(8f, DerivedValue(150), 3);
+		Assert.Equal(16f, DerivedValue(150), 3);
 		// CommonSkeleton (slot 7): attack damage 4 and hit points 20, times 1 + 4 * 0.05.
 		for (int slot = 2; slot <= 7; slot++)
 		{
