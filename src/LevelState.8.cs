@@ -616,7 +616,8 @@ public partial class LevelState : GameState
 
 	/// <summary>
 	/// A path from the character's tile to its target tile, the King's tile for an enemy, by the
-	/// character's own navigation.
+	/// character's own navigation. An enemy that units keep from every way to the King walks up to
+	/// them, where it is held up.
 	/// </summary>
 	private void UpdateCharacterPath(Character character)
 	{
@@ -625,6 +626,10 @@ public partial class LevelState : GameState
 			character.TargetTile = game.Characters[kingListIndex].CurrentTile;
 		}
 		character.PathCoordinates = PathFinder.GetPathFinder().FindPath(game.Grid, character.CurrentTile, character.TargetTile, ((Warrior)character).NavigationType_, false, character);
+		if (character is Enemy && character.PathCoordinates.Count == 0)
+		{
+			character.PathCoordinates = PathFinder.GetPathFinder().FindPath(game.Grid, character.CurrentTile, character.TargetTile, ((Warrior)character).NavigationType_, true, character);
+		}
 	}
 
 	/// <summary>
