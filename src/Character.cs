@@ -253,7 +253,8 @@ public class Character
 	}
 
 	/// <summary>
-	/// The character stands on tile now; a hero or the King holds it as the tile's unit.
+	/// The character stands on tile now; a hero or the King holds it as the tile's unit, unless
+	/// another unit holds it already.
 	/// </summary>
 	public void Occupy(Tile tile)
 	{
@@ -263,7 +264,10 @@ public class Character
 			{
 				CurrentTile.UnitEntity = null;
 			}
-			tile.UnitEntity = this;
+			if (tile.UnitEntity == null)
+			{
+				tile.UnitEntity = this;
+			}
 		}
 		CurrentTile = tile;
 	}

@@ -90,6 +90,18 @@ public class LevelTests : GameDriver
 	}
 
 	[Fact]
+	public void AUnitWalkingOverAnotherUnitsTileLeavesItHeldByThatUnit()
+	{
+		PlayLevel(1, true, 1);
+		King king = TheKing();
+		Drag(game.Grid[6, 9].WorldPosition, game.Grid[10, 9].WorldPosition);
+		Character keith = game.AddKeith(game.Grid[8, 9], Quaternion.identity, "Keith");
+		UntilArrived(king);
+		Assert.Same(game.Grid[10, 9], king.CurrentTile);
+		Assert.Same(keith, game.Grid[8, 9].UnitEntity);
+	}
+
+	[Fact]
 	public void ASiegeWaveEntersAtAGateAndItsEnemiesFollowTheKingWhenHeMoves()
 	{
 		PlayLevel(1, true, 1);
