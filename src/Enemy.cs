@@ -35,7 +35,7 @@ public class Enemy : Warrior
 	/// <summary>
 	/// Seconds of fighting between two stomps of an enemy that stomps.
 	/// </summary>
-	private const float STOMP_INTERVAL = 4.0F;
+	private const float STOMP_INTERVAL = 10.0F;
 
 	/// <summary>
 	/// An enemy shouts once in at most this many tiles of its walk.

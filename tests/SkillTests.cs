@@ -230,7 +230,7 @@ public class SkillTests : GameDriver
 		QuietLevel();
 		Amy near = (Amy)game.AddAmy(new Vector2(6, 10), Quaternion.identity, "Amy");
 		AddEnemy(Enemy.Type.GiantGiant, 7, 9).StartChasingKing();
-		Frames(110);
+		Frames(290);
 		Assert.Equal(0, near.StunnedTime);
 
 		Frames(20);
