@@ -414,12 +414,12 @@ public partial class LevelState : GameState
 
 	/// <summary>
 	/// The lord's attack: he shouts lordShout; LORD_ATTACK_DELAY seconds later the hero at heroIndex
-	/// shouts heroShout and unitCount enemies of unitType, each with unitHitPoints hit points, come
-	/// out on the tile left or right of the lord and chase the King, one every delayPercent
-	/// hundredths of a second (all at once at 0). An empty shout is not shown. The attack ends when
-	/// the lord leaves the level.
+	/// shouts heroShout and unitCount enemies of unitType, each with hitPointsPercent hundredths of
+	/// its kind's hit points, come out on the tile left or right of the lord and chase the King, one
+	/// every delayPercent hundredths of a second (all at once at 0). An empty shout is not shown.
+	/// The attack ends when the lord leaves the level.
 	/// </summary>
-	private IEnumerator StartLordAttack(bool fromLeft, int unitCount, Enemy.Type unitType, int unitHitPoints, string lordShout, string heroShout, int heroIndex, int delayPercent = 0)
+	private IEnumerator StartLordAttack(bool fromLeft, int unitCount, Enemy.Type unitType, int hitPointsPercent, string lordShout, string heroShout, int heroIndex, int delayPercent = 0)
 	{
 		Character lord = game.Characters[lordAntagonistIndex];
 		PopShout(lordShout, lord);
@@ -433,7 +433,7 @@ public partial class LevelState : GameState
 		for (int i = 0; i < unitCount && game.Characters.Contains(lord); i++)
 		{
 			Enemy enemy = game.AddEnemy(unitType, tile, 1, null);
-			enemy.HitPoints = enemy.StartHitPoints = unitHitPoints;
+			enemy.HitPoints = enemy.StartHitPoints = enemy.StartHitPoints * hitPointsPercent / 100;
 			UpdateCharacterPath(enemy);
 			enemy.StartChasingKing();
 			if (delayPercent > 0)

@@ -70,7 +70,7 @@ public class StoryTests : GameDriver
 		PlayLevel(203, false, 10);
 		Frames(2);
 		LordAntagonist lord = TheLord();
-		game.StartCoroutine((IEnumerator)Call("StartLordAttack", true, 2, Enemy.Type.Blob, 7, "Lord!", "Hero!", LevelField<int>("kingListIndex"), 100));
+		game.StartCoroutine((IEnumerator)Call("StartLordAttack", true, 2, Enemy.Type.Blob, 250, "Lord!", "Hero!", LevelField<int>("kingListIndex"), 100));
 		Frames(1);
 		Assert.Contains("Lord!", Drawn());
 		Assert.DoesNotContain("Hero!", Drawn());
@@ -78,7 +78,8 @@ public class StoryTests : GameDriver
 		Frames(31);
 		Assert.Contains("Hero!", Drawn());
 		Blob first = game.Characters.OfType<Blob>().Single();
-		Assert.Equal(7, first.HitPoints);
+		Assert.Equal(first.StartHitPoints, first.HitPoints);
+		Assert.Equal(100, first.StartHitPoints);
 		Assert.Equal(Enemy.State.ChasingKing, first.State_);
 		Assert.Equal(lord.CurrentTile.GridPosition - new Vector2(1, 0), first.CurrentTile.GridPosition);
 
