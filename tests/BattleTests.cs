@@ -53,6 +53,21 @@ public class BattleTests : GameDriver
 	}
 
 	[Fact]
+	public void AnEnemyWhoseEveryWayToTheKingHeroesBlockWalksUpToThemAndIsHeldThere()
+	{
+		PlayLevel(1, true, 1);
+		game.AddGodfrey(game.Grid[5, 9], Quaternion.identity, "Godfrey");
+		game.AddCrazy(game.Grid[7, 9], Quaternion.identity, "Crazy");
+		game.AddCarl(game.Grid[6, 8], Quaternion.identity, "Carl");
+		game.AddSpud(game.Grid[6, 10], Quaternion.identity, "Spud");
+		Frames(1);
+		Enemy enemy = game.Characters.OfType<Enemy>().First();
+		enemy.HitPoints = 1000;
+		Frames(240);
+		Assert.True(enemy.Attacking);
+	}
+
+	[Fact]
 	public void TheKingWithoutHitPointsLosesAndALostLevelOneGoesBackToTheMainMenu()
 	{
 		PlayLevel(1, false, 0);

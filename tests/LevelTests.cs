@@ -121,6 +121,19 @@ public class LevelTests : GameDriver
 	}
 
 	[Fact]
+	public void AWaveWhoseEnemiesAScriptTakesAwayIsDestroyed()
+	{
+		PlayLevel(1, true, 1);
+		Frames(1);
+		foreach (Enemy enemy in game.Characters.OfType<Enemy>().ToArray())
+		{
+			game.RemoveCharacter(enemy);
+		}
+		Frames(1);
+		Assert.Equal(1, LevelField<int>("wavesDestroyed"));
+	}
+
+	[Fact]
 	public void EachSiegeWaveTakesTheUnlockedTypesInTurnAndIsStrongerThanTheOneBefore()
 	{
 		PlayLevel(1, true, 3);
