@@ -349,6 +349,8 @@ public partial class LevelState : GameState
 		}
 		skeletonBombs.Clear();
 		comicPage = null;
+		UnityEngine.Object.Destroy(blueCloud);
+		UnityEngine.Object.Destroy(blueCloud2);
 		RemoveWalls();
 		keithListIndex = amyListIndex = godfreyListIndex = crazyListIndex = spudListIndex = carlListIndex = lordAntagonistIndex = -1;
 		game.StartCoroutine(Init());

@@ -104,6 +104,20 @@ public class BattleTests : GameDriver
 	}
 
 	[Fact]
+	public void ALevelRestartedWhileTheBlueCloudShowsRunsItsTimeAgain()
+	{
+		PlayLevel(3, false, 2);
+		SetLevelField("blueCloud", new GameObject("Universe"));
+		TheKing().HitPoints = 0;
+		Frames(40);
+		TapButton(Language.RESTART);
+		UntilLoaded();
+		float levelTime = LevelField<float>("levelTime");
+		Frames(30);
+		Assert.True(LevelField<float>("levelTime") > levelTime);
+	}
+
+	[Fact]
 	public void AWonLevelShowsTheOrbsFoundAndContinueRecordsItInTheProfile()
 	{
 		PlayLevel(2, false, 1);
