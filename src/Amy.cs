@@ -21,20 +21,4 @@ public class Amy : Hero
 	{
 		AwaitingZapLocation = true;
 	}
-
-	/// <summary>
-	/// Amy stands on tile at once; her walk and its marks end.
-	/// </summary>
-	public void Teleport(Tile tile)
-	{
-		GameObject_.transform.position = Game.GetMapPosition(tile.WorldPosition, GameObject_.transform.position.y);
-		Occupy(tile);
-		foreach (GameObject mark in PathMarks)
-		{
-			UnityEngine.Object.Destroy(mark);
-		}
-		PathMarks.Clear();
-		PathCoordinates.Clear();
-		StartMoving();
-	}
 }

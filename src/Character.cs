@@ -192,6 +192,30 @@ public class Character
 	}
 
 	/// <summary>
+	/// The character stands on tile at once (Amy's Zap, the King's teleport); his walk and its marks end.
+	/// </summary>
+	public void Teleport(Tile tile)
+	{
+		GameObject_.transform.position = Game.GetMapPosition(tile.WorldPosition, GameObject_.transform.position.y);
+		Occupy(tile);
+		ClearPathMarks();
+		PathCoordinates.Clear();
+		StartMoving();
+	}
+
+	/// <summary>
+	/// The marks of the character's walk go.
+	/// </summary>
+	public void ClearPathMarks()
+	{
+		foreach (GameObject mark in PathMarks)
+		{
+			UnityEngine.Object.Destroy(mark);
+		}
+		PathMarks.Clear();
+	}
+
+	/// <summary>
 	/// Stops the character for seconds, shortened by its resilience.
 	/// </summary>
 	public void Stun(float seconds)

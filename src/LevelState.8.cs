@@ -74,11 +74,7 @@ public partial class LevelState : GameState
 
 	private void MoveCharacter(Character character, Tile tile)
 	{
-		foreach (GameObject mark in character.PathMarks)
-		{
-			UnityEngine.Object.Destroy(mark);
-		}
-		character.PathMarks.Clear();
+		character.ClearPathMarks();
 		character.TargetTile = tile;
 		UpdateCharacterPath(character);
 		foreach (Vector2 step in character.PathCoordinates)
@@ -577,16 +573,7 @@ public partial class LevelState : GameState
 	/// </summary>
 	private void TeleportKing(Tile tile)
 	{
-		Character king = game.Characters[kingListIndex];
-		foreach (GameObject mark in king.PathMarks)
-		{
-			UnityEngine.Object.Destroy(mark);
-		}
-		king.PathMarks.Clear();
-		king.PathCoordinates.Clear();
-		king.StartMoving();
-		king.Occupy(tile);
-		king.GameObject_.transform.position = Game.GetMapPosition(tile.WorldPosition, king.GameObject_.transform.position.y);
+		game.Characters[kingListIndex].Teleport(tile);
 		UpdateAllCharacterPaths(true, false);
 	}
 
