@@ -624,10 +624,7 @@ public partial class LevelState : GameState
 			}
 			
 			// No dialog ends in Siege Mode to start the fight of the heroes and the King.
-			foreach(Character character in game.Characters)
-			{
-				game.StartCoroutine(FindNearestOpponentForHero(character));
-			}
+			StartFights();
 		
 			yield return null;
 		

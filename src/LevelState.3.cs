@@ -35,13 +35,7 @@ public partial class LevelState : GameState
             UnFreezeTheScene(false);
 
             // The heroes and the King fight again once the hints are read, as after a dialog.
-            foreach (Character character in game.Characters)
-            {
-                if (character is Hero || character is King)
-                {
-                    game.StartCoroutine(FindNearestOpponentForHero(character));
-                }
-            }
+            StartFights();
             
             if (Game.TAPJOY_IS_ACTIVE) 
                 game.StartCoroutine(game.EnableBannerWithDelay(1.0f));    

@@ -234,6 +234,20 @@ public partial class LevelState : GameState
 		}
 	}
 
+	/// <summary>
+	/// Each hero and the King start to fight, where no dialog's end starts them.
+	/// </summary>
+	private void StartFights()
+	{
+		foreach (Character character in game.Characters)
+		{
+			if (character is Hero || character is King)
+			{
+				game.StartCoroutine(FindNearestOpponentForHero(character));
+			}
+		}
+	}
+
 	private bool Fights(Character hero)
 	{
 		return game.Characters.Contains(hero) && !game.DialogSystem.IsOpen() && !MessageSystem.GetMessageSystem().isShowing() && !victory && !defeated;
