@@ -284,16 +284,32 @@ public class Character
 	{
 		if (!(this is Enemy))
 		{
-			if (CurrentTile != null && CurrentTile.UnitEntity == this)
-			{
-				CurrentTile.UnitEntity = null;
-			}
+			LeaveTile();
 			if (tile.UnitEntity == null)
 			{
 				tile.UnitEntity = this;
 			}
 		}
 		CurrentTile = tile;
+	}
+
+	/// <summary>
+	/// A tile the character holds goes to another hero or the King who stands on it, or to none.
+	/// </summary>
+	public void LeaveTile()
+	{
+		if (CurrentTile == null || CurrentTile.UnitEntity != this)
+		{
+			return;
+		}
+		CurrentTile.UnitEntity = null;
+		foreach (Character character in ((Game)UnityEngine.Object.FindObjectOfType(typeof(Game))).Characters)
+		{
+			if (character != this && !(character is Enemy) && character.CurrentTile == CurrentTile)
+			{
+				CurrentTile.UnitEntity = character;
+			}
+		}
 	}
 
 	private static Tile GridTile(Vector2 gridPosition)

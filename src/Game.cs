@@ -326,10 +326,7 @@ public class Game : MonoBehaviour
 		{
 			Destroy(mark);
 		}
-		if (character.CurrentTile != null && character.CurrentTile.UnitEntity == character)
-		{
-			character.CurrentTile.UnitEntity = null;
-		}
+		character.LeaveTile();
 		Characters.Remove(character);
 	}
 

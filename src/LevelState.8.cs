@@ -40,7 +40,8 @@ public partial class LevelState : GameState
 	/// The finger going down on a hero or the King takes him (activeCharacter); released on another
 	/// tile it sends him there along his own kind of path, with a mark on each tile, unless he may
 	/// not move. Released on his own tile he stays chosen, and a hero opens his action circle.
-	/// lastActiveCharacter is the one the last release held, or null.
+	/// lastActiveCharacter is the one the last touch held, or null, from its start, so the release
+	/// read earlier in the frame knows it.
 	/// </summary>
 	private void ChangeCharacterPosition()
 	{
@@ -51,12 +52,11 @@ public partial class LevelState : GameState
 		Tile touchedTile = TileAtScreenPoint(Input.mousePosition);
 		if (Input.GetMouseButtonDown(0))
 		{
-			activeCharacter = touchedTile == null ? null : touchedTile.UnitEntity;
+			activeCharacter = lastActiveCharacter = touchedTile == null ? null : touchedTile.UnitEntity;
 			lastCharacterChangeTouchPosition = Game.InvertedScreenPosition();
 		}
 		if (Input.GetMouseButtonUp(0))
 		{
-			lastActiveCharacter = activeCharacter;
 			if (activeCharacter != null && touchedTile != null && touchedTile != activeCharacter.CurrentTile)
 			{
 				if (activeCharacter.Movable)
@@ -102,16 +102,17 @@ public partial class LevelState : GameState
 	}
 
 	/// <summary>
-	/// A power orb on the character's tile is found: it counts for this level.
+	/// A power orb on the character's tile is found: its object goes and it counts once for this
+	/// level. It stays in game.PowerOrbs, where level 1's script finds it.
 	/// </summary>
 	private void CheckForPowerOrb(Character character)
 	{
 		foreach (PowerOrb orb in game.PowerOrbs)
 		{
-			if (orb.GridCoordinates == character.CurrentTile.GridPosition)
+			if (orb.GameObject_ != null && orb.GridCoordinates == character.CurrentTile.GridPosition)
 			{
 				UnityEngine.Object.Destroy(orb.GameObject_);
-				game.PowerOrbs.Remove(orb);
+				orb.GameObject_ = null;
 				tempBlueOrbs++;
 				return;
 			}

@@ -26,7 +26,6 @@ public class MainMenuState : GameState
 		switch (profilesPanel.Update())
 		{
 		case ProfilesPanel.State.Start:
-			Game.PROFILES[Game.ACTIVE_PROFILE_INDEX].Save();
 			game.LevelNumber = 1;
 			game.SiegeMode = false;
 			game.ChangeState(Game.State.LevelState);

@@ -301,8 +301,8 @@ public class ProfilesPanel : MenuPanel {
 			}
 		}
 		
-		// Finishing the keyboard turns the slot into a used profile, makes it active and starts
-		// the fade to Start.
+		// Finishing the keyboard turns the slot into a used profile, keeps it, makes it active and
+		// starts the fade to Start.
 		if(keyboard != null && keyboard.done)
 		{
 			Game.PROFILES[profileIndexInTheMake].Name = keyboard.text;
@@ -315,6 +315,7 @@ public class ProfilesPanel : MenuPanel {
 			
 			Game.PROFILES[profileIndexInTheMake].Seconds = 1;
 			Game.ACTIVE_PROFILE_INDEX = Game.PROFILES[profileIndexInTheMake].Index;
+			Game.PROFILES[profileIndexInTheMake].Save();
 			profileCreated = true;
 			
 			keyboard = null;

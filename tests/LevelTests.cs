@@ -102,6 +102,24 @@ public class LevelTests : GameDriver
 	}
 
 	[Fact]
+	public void AHeroLeftOnTheKingsTileHoldsItOnceTheKingWalksOn()
+	{
+		PlayLevel(1, true, 1);
+		King king = TheKing();
+		Character keith = game.Characters.OfType<Keith>().Single();
+		Tile kingsTile = king.CurrentTile;
+		Drag(keith.GameObject_.transform.position, kingsTile.WorldPosition);
+		UntilArrived(keith);
+		Drag(kingsTile.WorldPosition, game.Grid[10, 9].WorldPosition);
+		UntilArrived(king);
+		Assert.Same(keith, kingsTile.UnitEntity);
+
+		Drag(kingsTile.WorldPosition, game.Grid[6, 9].WorldPosition);
+		UntilArrived(keith);
+		Assert.Same(game.Grid[6, 9], keith.CurrentTile);
+	}
+
+	[Fact]
 	public void ASiegeWaveEntersAtAGateAndItsEnemiesFollowTheKingWhenHeMoves()
 	{
 		PlayLevel(1, true, 1);
@@ -224,8 +242,13 @@ public class LevelTests : GameDriver
 		PowerOrb orb = game.PowerOrbs[0];
 		int rubble = LevelField<int>("rubble") + game.Grid.Cast<Tile>().Count(tile => tile.Rubble != null);
 
-		WalkTo(keith, game.Grid[(int)orb.GridCoordinates.x, (int)orb.GridCoordinates.y]);
-		Assert.DoesNotContain(orb, game.PowerOrbs);
+		Tile orbTile = game.Grid[(int)orb.GridCoordinates.x, (int)orb.GridCoordinates.y];
+		Tile start = keith.CurrentTile;
+		WalkTo(keith, orbTile);
+		WalkTo(keith, start);
+		WalkTo(keith, orbTile);
+		Assert.Null(orb.GameObject_);
+		Assert.Same(orb, game.PowerOrbs[0]);
 		Assert.Equal(1, LevelField<int>("tempBlueOrbs"));
 
 		Tile pile = game.Grid.Cast<Tile>().First(tile => tile.Rubble != null);

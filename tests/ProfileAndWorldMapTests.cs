@@ -22,6 +22,21 @@ public class ProfileAndWorldMapTests : GameDriver
 	}
 
 	[Fact]
+	public void AProfileNamedIsKeptWhenAnotherSlotIsContinuedDuringTheFade()
+	{
+		StartGame(Kept(0));
+		Tap(200, 610);
+		iPhoneKeyboard.Finish("Zed");
+		Frames(5);
+		Tap(200, 300);
+		Frames(2);
+		Assert.IsType<WorldMapState>(CurrentState());
+
+		Restart();
+		Assert.Contains("Zed", Drawn());
+	}
+
+	[Fact]
 	public void AnEmptyNameGivesTheDefaultPlayer()
 	{
 		StartGame();

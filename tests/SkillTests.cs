@@ -273,9 +273,10 @@ public class SkillTests : GameDriver
 	}
 
 	[Fact]
-	public void AFallenSappersBombGoesOffSixSecondsAfterItsTap()
+	public void AFallenSappersBombGoesOffSixSecondsAfterItsOneTapAlsoAfterAHerosDrag()
 	{
 		QuietLevel();
+		Drag(keith.GameObject_.transform.position, game.Grid[5, 9].WorldPosition);
 		Enemy sapper = AddEnemy(Enemy.Type.BomberSkeleton, 14, 10);
 		Enemy megaBlob = AddEnemy(Enemy.Type.MegaBlob, 15, 10);
 		sapper.HitPoints = 0;

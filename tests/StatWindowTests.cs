@@ -48,6 +48,16 @@ public class StatWindowTests : GameDriver
 	}
 
 	[Fact]
+	public void ATapInTheStatWindowAnswersOnlyItAndNotTheWorldMapBeneath()
+	{
+		StartGame(Kept(0));
+		Tap(100, 300);
+		PressS();
+		Tap(70, 130);
+		Assert.IsType<WorldMapState>(CurrentState());
+	}
+
+	[Fact]
 	public void ANumberTypedChangesTheDerivedValueAndTheNextRunReadsWhatSaveStored()
 	{
 		StartGame();

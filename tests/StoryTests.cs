@@ -170,6 +170,29 @@ public class StoryTests : GameDriver
 	}
 
 	[Fact]
+	public void InLevelOneTheKingWalksToTheFirstOrbThoughKeithFoundBothEarly()
+	{
+		PlayLevel(1, false, 0);
+		UntilHelicopterState(4);
+		Keith keith = game.Characters.OfType<Keith>().Single();
+		Tile firstOrb = game.Grid[(int)game.PowerOrbs[0].GridCoordinates.x, (int)game.PowerOrbs[0].GridCoordinates.y];
+		foreach (PowerOrb orb in game.PowerOrbs.ToArray())
+		{
+			Call("MoveCharacter", keith, game.Grid[(int)orb.GridCoordinates.x, (int)orb.GridCoordinates.y]);
+			for (int frame = 0; frame < 900 && keith.WalkEnabled; frame++)
+			{
+				EngineLoop.RunFrame();
+				ReadAll();
+			}
+		}
+		Assert.Equal(2, LevelField<int>("tempBlueOrbs"));
+
+		SetLevelField("levelState", 14);
+		Frames(2);
+		Assert.Same(firstOrb, TheKing().TargetTile);
+	}
+
+	[Fact]
 	public void LevelSixRunsFromTheHelicopterToVictory()
 	{
 		PlayLevel(6, false, 5);

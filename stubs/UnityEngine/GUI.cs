@@ -1,6 +1,7 @@
 // Stand-in for Unity's immediate-mode GUI (GUI, GUIStyle, GUIStyleState, TextAnchor). Nothing is drawn:
 // every call of a frame is recorded (kind, rect in screen pixels, text or texture name) in GUI.Calls,
-// and Button/TextField answer the frame's release of mouse button 0.
+// and Button/TextField answer the frame's release of mouse button 0; a release inside a window drawn in the
+// frame before answers only controls inside a window, as a Unity window takes the taps on it.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -46,6 +47,8 @@ namespace UnityEngine
 
 		private static Vector2 origin = Vector2.zero;
 		private static string typedText;
+		private static List<Rect> lastWindows = new List<Rect>();
+		private static int windowDepth;
 
 		public static List<Call> Calls { get; private set; } = new List<Call>();
 
@@ -61,6 +64,7 @@ namespace UnityEngine
 
 		internal static void BeginFrame()
 		{
+			lastWindows = Calls.FindAll(call => call.kind == "Window").ConvertAll(call => call.rect);
 			Calls = new List<Call>();
 			origin = Vector2.zero;
 			color = Color.white;
@@ -79,7 +83,8 @@ namespace UnityEngine
 
 		private static bool Released(Rect onScreen)
 		{
-			return Input.GetMouseButtonUp(0) && onScreen.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
+			Vector2 pointer = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
+			return Input.GetMouseButtonUp(0) && onScreen.Contains(pointer) && (windowDepth > 0 || !lastWindows.Exists(window => window.Contains(pointer)));
 		}
 
 		public static void Label(Rect position, string text)
@@ -117,10 +122,12 @@ namespace UnityEngine
 		/// </summary>
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
 		{
-			Record("Window", clientRect, text);
+			Rect onScreen = Record("Window", clientRect, text);
 			Vector2 previous = origin;
-			origin = new Vector2(origin.x + clientRect.x, origin.y + clientRect.y);
+			origin = new Vector2(onScreen.x, onScreen.y);
+			windowDepth++;
 			func(id);
+			windowDepth--;
 			origin = previous;
 			return clientRect;
 		}
