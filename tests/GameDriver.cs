@@ -59,11 +59,16 @@ public class GameDriver
 
 	/// <summary>
 	/// Level number played on a profile that has completed highestCompletedLevel, in Siege Mode
-	/// when siege, as the world map starts it, run until it has loaded.
+	/// when siege, as the world map starts it, run until it has loaded; a pack's level with the pack
+	/// bought in the test's own data.
 	/// </summary>
 	protected void PlayLevel(int number, bool siege, int highestCompletedLevel)
 	{
 		StartGame(Kept(0, highestCompletedLevel));
+		if (number > 100)
+		{
+			PreviewLabs.PlayerPrefs.SetInt("levelPack" + number / 100, 1);
+		}
 		Game.ACTIVE_PROFILE_INDEX = 0;
 		game.LevelNumber = number;
 		game.SiegeMode = siege;

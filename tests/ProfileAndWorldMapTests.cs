@@ -77,6 +77,8 @@ public class ProfileAndWorldMapTests : GameDriver
 	public void TheLevelPacksFollowTheCampaignWithTheirOwnProgress()
 	{
 		StartGame(Kept(0, Game.TOTAL_AMOUNT_LEVELS, 102));
+		PreviewLabs.PlayerPrefs.SetInt("levelPack1", 1);
+		PreviewLabs.PlayerPrefs.SetInt("levelPack2", 1);
 		Tap(100, 300);
 		Frames(2);
 
@@ -108,9 +110,10 @@ public class ProfileAndWorldMapTests : GameDriver
 	}
 
 	[Fact]
-	public void TheShopsBillingRefusesUnpaidAndOnlyAPaidLevelPackIsKept()
+	public void TheShopsBillingRefusesUnpaidAndOnlyAPaidLevelPackIsKeptAndShown()
 	{
-		StartGame(Kept(0));
+		StartGame(Kept(0, Game.TOTAL_AMOUNT_LEVELS));
+		Game.ACTIVE_PROFILE_INDEX = 0;
 		game.OpenShopAfterLevel = true;
 		game.ChangeState(Game.State.WorldMapState);
 		Frames(2);
@@ -139,6 +142,8 @@ public class ProfileAndWorldMapTests : GameDriver
 		TapButton(Language.BACKBTN);
 		EngineLoop.RunFrame();
 		Assert.Contains(Language.SKILLSBTN, Drawn());
+		Assert.DoesNotContain(Drawn(), text => text.StartsWith(Language.LVLPACK1));
+		Assert.Contains(Language.LVLPACK2 + " 1", Drawn());
 	}
 
 	[Fact]
