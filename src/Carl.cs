@@ -6,15 +6,7 @@ using UnityEngine;
 /// </summary>
 public class Carl : Hero
 {
-	/// <summary>
-	/// The reach of the goop and the share of their walk speed that the enemies in it keep.
-	/// </summary>
-	private const float GOOP_RADIUS = 15.0F;
-	private const float GOOP_SLOW = 0.5F;
-
 	private Vector3 goopTarget;
-	private float goopTimeLeft;
-	private List<Enemy> slowed = new List<Enemy>();
 
 	public int CorrosiveSpitStat { get; set; }
 	public bool WaitForGoopTarget { get; set; }
@@ -23,7 +15,8 @@ public class Carl : Hero
 	public bool CommandSpitStorm { get; set; }
 
 	/// <summary>
-	/// The tile LevelState took for Goop: the goop comes there.
+	/// The tile LevelState took for Goop: the goop comes there, and the enemies within the skill's
+	/// range of it lose its damage each second while it lasts.
 	/// </summary>
 	public Vector3 GoopTargetPosition
 	{
@@ -32,7 +25,7 @@ public class Carl : Hero
 		{
 			goopTarget = value;
 			CreateGoopTrash = true;
-			goopTimeLeft = GoopTrashDuration;
+			StartArea(0, value, SkillValue(0, 2), GoopTrashDuration);
 		}
 	}
 
@@ -68,23 +61,5 @@ public class Carl : Hero
 		{
 			Hurt(targets[i % targets.Count], SkillValue(1, 0));
 		}
-	}
-
-	/// <summary>
-	/// While the goop lasts, the enemies in it walk slower; those that leave it walk as before.
-	/// </summary>
-	public override void Update()
-	{
-		base.Update();
-		foreach (Enemy enemy in slowed)
-		{
-			enemy.WalkSpeed = enemy.StartWalkSpeed;
-		}
-		slowed = goopTimeLeft > 0 ? EnemiesNear(goopTarget, GOOP_RADIUS) : new List<Enemy>();
-		foreach (Enemy enemy in slowed)
-		{
-			enemy.WalkSpeed = enemy.StartWalkSpeed * GOOP_SLOW;
-		}
-		goopTimeLeft -= Time.deltaTime;
 	}
 }

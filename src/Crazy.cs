@@ -6,6 +6,8 @@ using UnityEngine;
 /// </summary>
 public class Crazy : Hero
 {
+	private float frenzyTimeLeft;
+
 	public List<Tile> BananaLocations { get; set; } = new List<Tile>();
 
 	/// <summary>
@@ -21,11 +23,22 @@ public class Crazy : Hero
 	}
 
 	/// <summary>
-	/// In his frenzy Crazy throws bananas on the floor tiles around him that have none; LevelState
-	/// lays them one a frame.
+	/// Frenzy: for the skill's duration Crazy walks faster by its speed bonus (world units a second),
+	/// and he throws bananas on the floor tiles around him that have none; LevelState lays them one a
+	/// frame. Shockwave: the enemies within the skill's range are stunned for its duration.
 	/// </summary>
 	protected override void StartSkill(int field)
 	{
+		if (field == 1)
+		{
+			foreach (Enemy enemy in EnemiesNear(GameObject_.transform.position, SkillValue(1, 1)))
+			{
+				enemy.Stun(SkillValue(1, 0));
+			}
+			return;
+		}
+		WalkSpeed += SkillValue(0, 0);
+		frenzyTimeLeft = SkillValue(0, 1);
 		Tile[,] grid = PathFinder.GetPathFinder().Grid;
 		for (int x = (int)CurrentTile.GridPosition.x - 1; x <= CurrentTile.GridPosition.x + 1; x++)
 		{
@@ -36,6 +49,22 @@ public class Crazy : Hero
 				{
 					BananaLocations.Add(grid[x, y]);
 				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// The frenzy's speed bonus goes when its time has passed.
+	/// </summary>
+	public override void Update()
+	{
+		base.Update();
+		if (frenzyTimeLeft > 0 && !Frozen)
+		{
+			frenzyTimeLeft -= Time.deltaTime;
+			if (frenzyTimeLeft <= 0)
+			{
+				WalkSpeed -= SkillValue(0, 0);
 			}
 		}
 	}

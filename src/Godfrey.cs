@@ -6,14 +6,11 @@ using UnityEngine;
 public class Godfrey : Hero
 {
 	/// <summary>
-	/// The reach of the badger cloud; the enemies under it are hurt once a second, from half a second
-	/// after it came.
+	/// The reach of the badger cloud.
 	/// </summary>
 	private const float CLOUD_RADIUS = 15.0F;
 
 	private Vector3 badgerTarget;
-	private float cloudTimeLeft;
-	private float cloudHitWait;
 
 	public int TelekinesisStat { get; set; }
 	public int InspireHealing { get; set; }
@@ -23,7 +20,8 @@ public class Godfrey : Hero
 	public bool CreateBadgerCloud { get; set; }
 
 	/// <summary>
-	/// The tile LevelState took for Fierce Creature: the cloud comes there.
+	/// The tile LevelState took for Fierce Creature: the cloud comes there, and the enemies under it
+	/// lose the skill's damage each second while it lasts.
 	/// </summary>
 	public Vector3 badgerTargetPosition
 	{
@@ -32,8 +30,7 @@ public class Godfrey : Hero
 		{
 			badgerTarget = value;
 			CreateBadgerCloud = true;
-			cloudTimeLeft = FierceCreatureDuration;
-			cloudHitWait = 0.5F;
+			StartArea(1, value, CLOUD_RADIUS, FierceCreatureDuration);
 		}
 	}
 
@@ -63,27 +60,6 @@ public class Godfrey : Hero
 		{
 			FierceCreatureDuration = SkillValue(1, 1);
 			WaitForFierceCreatureTarget = true;
-		}
-	}
-
-	/// <summary>
-	/// While the badger cloud lasts, the enemies under it lose the skill's damage each second.
-	/// </summary>
-	public override void Update()
-	{
-		base.Update();
-		if (cloudTimeLeft > 0 && !Frozen)
-		{
-			cloudTimeLeft -= Time.deltaTime;
-			cloudHitWait -= Time.deltaTime;
-			if (cloudHitWait <= 0)
-			{
-				cloudHitWait = 1;
-				foreach (Enemy enemy in EnemiesNear(badgerTarget, CLOUD_RADIUS))
-				{
-					Hurt(enemy, SkillValue(1, 0));
-				}
-			}
 		}
 	}
 }

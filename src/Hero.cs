@@ -13,18 +13,29 @@ public class Hero : Warrior
 	public const float SKILL_COOLDOWN = 10.0F;
 
 	/// <summary>
-	/// The icons of the twelve skills by profile skill index (character * 2 + field, in SkillWindow's
-	/// order); null for a skill that can't be started in a level, whose icon never shows.
+	/// World units a second that a tilt-steered thing (the rolling stone, the nuclear arrow's place of
+	/// impact) moves at full tilt.
+	/// </summary>
+	private const float TILT_SPEED = 40.0F;
+
+	/// <summary>
+	/// The icons of the twelve skills by profile skill index (character * 2 + field), the textures
+	/// SkillWindow shows for them.
 	/// </summary>
 	private static readonly string[] SKILL_ICONS =
 	{
-		"skillicon_K_Roll", null, "skillicon_A_Zap", null, "skillicon_G_Ins", "skillicon_G_Fie",
-		"skillicon_Cr_GoC", null, "skillicon_Cl_Goo", "skillicon_Cl_Spi", null, "skillicon_P_Scr"
+		"skillicon_K_Roll", "skillicon_K_Diss", "skillicon_A_Zap", "skillicon_A_Nuk", "skillicon_G_Ins", "skillicon_G_Fie",
+		"skillicon_Cr_GoC", "skillicon_Cr_Pet", "skillicon_Cl_Goo", "skillicon_Cl_Spi", "skillicon_P_Ins", "skillicon_P_Scr"
 	};
 
 	private int criticalChanceStat;
 	private readonly int firstSkill;
 	private readonly float[] cooldowns = { SKILL_COOLDOWN, SKILL_COOLDOWN };
+	private int areaField;
+	private Vector3 areaPosition;
+	private float areaRadius;
+	private float areaTimeLeft;
+	private float areaHitWait;
 
 	public float CriticalChance { get; private set; }
 	public bool ActionCircleOpen { get; private set; }
@@ -65,11 +76,11 @@ public class Hero : Warrior
 	}
 
 	/// <summary>
-	/// Skill field (0 or 1) can be started: it has an icon, the profile has it and its cooldown has passed.
+	/// Skill field (0 or 1) can be started: the profile has it and its cooldown has passed.
 	/// </summary>
 	public bool SkillReady(int field)
 	{
-		return SKILL_ICONS[firstSkill + field] != null && SkillLevel(field) > 0 && cooldowns[field] <= 0;
+		return SkillLevel(field) > 0 && cooldowns[field] <= 0;
 	}
 
 	/// <summary>
@@ -119,7 +130,8 @@ public class Hero : Warrior
 	}
 
 	/// <summary>
-	/// Skill cooldowns pass while the hero isn't frozen.
+	/// Skill cooldowns and an area skill's time pass while the hero isn't frozen; the enemies in the
+	/// area are hurt once a second, from half a second after it came.
 	/// </summary>
 	public override void Update()
 	{
@@ -128,6 +140,45 @@ public class Hero : Warrior
 		{
 			cooldowns[field] -= Time.deltaTime;
 		}
+		if (areaTimeLeft > 0 && !Frozen)
+		{
+			areaTimeLeft -= Time.deltaTime;
+			areaHitWait -= Time.deltaTime;
+			if (areaHitWait <= 0)
+			{
+				areaHitWait = 1;
+				foreach (Enemy enemy in EnemiesNear(areaPosition, areaRadius))
+				{
+					Hurt(enemy, SkillValue(areaField, 0));
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// An area skill (field) at position: for seconds the enemies within radius lose the skill's
+	/// damage (its first upgrade) each second.
+	/// </summary>
+	protected void StartArea(int field, Vector3 position, float radius, float seconds)
+	{
+		areaField = field;
+		areaPosition = position;
+		areaRadius = radius;
+		areaTimeLeft = seconds;
+		areaHitWait = 0.5F;
+	}
+
+	/// <summary>
+	/// Position moved for one frame where the device's tilt (Input.acceleration) steers it, kept on
+	/// the map.
+	/// </summary>
+	protected static Vector3 TiltSteered(Vector3 position)
+	{
+		Tile[,] grid = PathFinder.GetPathFinder().Grid;
+		position += new Vector3(Input.acceleration.x, 0, Input.acceleration.y) * TILT_SPEED * Time.deltaTime;
+		position.x = Mathf.Clamp(position.x, 0, (grid.GetLength(0) - 1) * Tile.SIZE);
+		position.z = Mathf.Clamp(position.z, 0, (grid.GetLength(1) - 1) * Tile.SIZE);
+		return position;
 	}
 
 	/// <summary>

@@ -8,11 +8,9 @@ using UnityEngine;
 public class Keith : Hero
 {
 	/// <summary>
-	/// The rolling stone: seconds it takes to come up, world units a second at full tilt, and the
-	/// reach of its hits.
+	/// The rolling stone: seconds it takes to come up, and the reach of its hits.
 	/// </summary>
 	private const float SUMMON_TIME = 1.0F;
-	private const float ROLL_SPEED = 40.0F;
 	private const float BALL_RADIUS = 8.0F;
 
 	public int RockOutStat { get; set; }
@@ -38,11 +36,23 @@ public class Keith : Hero
 	}
 
 	/// <summary>
-	/// Rolling Rock: LevelState freezes the scene and runs SummonBall.
+	/// Rolling Rock: LevelState freezes the scene and runs SummonBall. Crush Armor: the enemies within
+	/// the skill's range of Keith lose their armor and take its damage.
 	/// </summary>
 	protected override void StartSkill(int field)
 	{
-		pendingRollingRock = true;
+		if (field == 0)
+		{
+			pendingRollingRock = true;
+		}
+		else
+		{
+			foreach (Enemy enemy in EnemiesNear(GameObject_.transform.position, SkillValue(1, 1)))
+			{
+				enemy.ArmorStat = 0;
+				Hurt(enemy, SkillValue(1, 0));
+			}
+		}
 	}
 
 	/// <summary>
@@ -59,15 +69,11 @@ public class Keith : Hero
 		rollingStoneBall = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Props/RollingStone"), start, Quaternion.identity);
 		rollingStoneBall.name = "RollingStone";
 		pendingRollingRockEnd = true;
-		Tile[,] grid = PathFinder.GetPathFinder().Grid;
 		List<Enemy> hit = new List<Enemy>();
 		for (float time = SkillValue(0, 1); time > 0; time -= Time.deltaTime)
 		{
-			Vector3 position = rollingStoneBall.transform.position + new Vector3(Input.acceleration.x, 0, Input.acceleration.y) * ROLL_SPEED * Time.deltaTime;
-			position.x = Mathf.Clamp(position.x, 0, (grid.GetLength(0) - 1) * Tile.SIZE);
-			position.z = Mathf.Clamp(position.z, 0, (grid.GetLength(1) - 1) * Tile.SIZE);
-			rollingStoneBall.transform.position = position;
-			foreach (Enemy enemy in EnemiesNear(position, BALL_RADIUS))
+			rollingStoneBall.transform.position = TiltSteered(rollingStoneBall.transform.position);
+			foreach (Enemy enemy in EnemiesNear(rollingStoneBall.transform.position, BALL_RADIUS))
 			{
 				if (!hit.Contains(enemy))
 				{

@@ -866,10 +866,10 @@ public partial class LevelState : GameState
                             bool proceed1 = true;
                             bool proceed2 = true;
                                 
-                            // Amy can only teleport onto a tile with a wall and no unit. Otherwise
-                            // a hint is shown and amyZapState stays set, so the next tap tries
-                            // again.
-                            if (game.Grid[i, j].WallEntity == null)
+                            // Amy can only teleport onto a tile with a wall and no unit, within her
+                            // Zap's range. Otherwise a hint is shown and amyZapState stays set, so
+                            // the next tap tries again.
+                            if (game.Grid[i, j].WallEntity == null || !((Amy)game.Characters[amyListIndex]).ZapReaches(game.Grid[i, j]))
                             {
                                 proceed1 = false;
                                 PopHint(Language.SELWALL);

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -17,11 +18,23 @@ public class Spud : Hero
 	}
 
 	/// <summary>
-	/// Screech: LevelState adds the skill's morale bonus to the morale bar.
+	/// Power Shot: the nearest enemy in Pato's range takes damage between the skill's Damage and
+	/// MaxDamage. Screech: LevelState adds the skill's morale bonus to the morale bar.
 	/// </summary>
 	protected override void StartSkill(int field)
 	{
-		MoraleBoost = (int)SkillValue(1, 0);
-		MoraleBoostReady = true;
+		if (field == 0)
+		{
+			Enemy target = EnemiesNear(GameObject_.transform.position, Range).OrderBy(enemy => (enemy.Position2D - Position2D).sqrMagnitude).FirstOrDefault();
+			if (target != null)
+			{
+				Hurt(target, Random.Range(SkillValue(0, 0), SkillValue(0, 1)));
+			}
+		}
+		else
+		{
+			MoraleBoost = (int)SkillValue(1, 0);
+			MoraleBoostReady = true;
+		}
 	}
 }

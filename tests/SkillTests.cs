@@ -39,11 +39,11 @@ public class SkillTests : GameDriver
 	}
 
 	/// <summary>
-	/// The hero, with his skill (profile index) bought, once its cooldown has passed.
+	/// The hero, with his skill (profile index) bought up to level, once its cooldown has passed.
 	/// </summary>
-	private static T Ready<T>(Character hero, int skill) where T : Hero
+	private static T Ready<T>(Character hero, int skill, int level = 1) where T : Hero
 	{
-		Game.PROFILES[0].skillLevels[skill] = 1;
+		Game.PROFILES[0].skillLevels[skill] = level;
 		Frames((int)(Hero.SKILL_COOLDOWN * 30));
 		return (T)hero;
 	}
@@ -91,7 +91,7 @@ public class SkillTests : GameDriver
 		Frames((int)(Hero.SKILL_COOLDOWN * 30));
 		TapAt(keith.CurrentTile);
 		Assert.Contains("Textures/UI/skillicon_K_Roll", Drawn());
-		Assert.DoesNotContain("Textures/UI/skillicon_K_Diss", Drawn());
+		Assert.Contains("Textures/UI/skillicon_K_Diss", Drawn());
 
 		TapAt(game.Grid[14, 10]);
 		Assert.DoesNotContain("Textures/UI/skillicon_K_Roll", Drawn());
@@ -121,6 +121,49 @@ public class SkillTests : GameDriver
 		Assert.False(Game.CameraRollingStone);
 		Assert.Equal(blob.StartHitPoints - 10, blob.HitPoints);
 		Assert.False(keith.SkillReady(0));
+	}
+
+	[Fact]
+	public void KeithsCrushArmorTakesTheArmorOfTheEnemiesInItsRangeAndHurtsThem()
+	{
+		QuietLevel();
+		Ready<Keith>(keith, 1, 2);
+		Enemy near = AddEnemy(Enemy.Type.ArmoredSkeleton, 11, 12);
+		Enemy far = AddEnemy(Enemy.Type.ArmoredSkeleton, 12, 12);
+		UseSkill(keith, 1);
+		Frames(1);
+		Assert.Equal(0, near.Armor);
+		Assert.Equal(near.StartHitPoints - 15, near.HitPoints);
+		Assert.Equal(far.StartHitPoints, far.HitPoints);
+		Assert.False(keith.SkillReady(1));
+	}
+
+	[Fact]
+	public void AmysNuclearArrowLandsWhereTheTiltSteersItAndHurtsTheEnemiesInItsRange()
+	{
+		QuietLevel();
+		Amy amy = Ready<Amy>(game.AddAmy(new Vector2(9, 13), Quaternion.identity, "Amy"), 3);
+		Enemy blob = AddEnemy(Enemy.Type.Blob, 14, 10);
+		UseSkill(amy, 1);
+		Input.acceleration = new Vector3(0.625f, -0.375f, 0);
+		Frames(30);
+		Assert.Equal(blob.StartHitPoints, blob.HitPoints);
+		Frames(40);
+		Input.acceleration = Vector3.zero;
+		Assert.InRange(blob.StartHitPoints - blob.HitPoints, 10, 20);
+	}
+
+	[Fact]
+	public void AmyZapsOnlyOntoWallTilesWithinItsRange()
+	{
+		QuietLevel();
+		Amy amy = Ready<Amy>(game.AddAmy(new Vector2(9, 13), Quaternion.identity, "Amy"), 2);
+		UseSkillOn(amy, 0, game.Grid[12, 13]);
+		Assert.Same(game.Grid[9, 13], amy.CurrentTile);
+		Assert.Contains(Language.SELWALL, Drawn());
+		TapAt(game.Grid[11, 13]);
+		TapAt(game.Grid[11, 13]);
+		Assert.Same(game.Grid[11, 13], amy.CurrentTile);
 	}
 
 	[Fact]
@@ -189,6 +232,42 @@ public class SkillTests : GameDriver
 	}
 
 	[Fact]
+	public void CrazysFrenzyMakesHimFasterWhileItLasts()
+	{
+		QuietLevel();
+		Crazy crazy = Ready<Crazy>(game.AddCrazy(game.Grid[6, 12], Quaternion.identity, "Crazy"), 6);
+		float speed = crazy.WalkSpeed;
+		UseSkill(crazy, 0);
+		Assert.Equal(speed + 10, crazy.WalkSpeed);
+		Frames(65);
+		Assert.Equal(speed, crazy.WalkSpeed);
+	}
+
+	[Fact]
+	public void CrazysShockwaveStunsTheEnemiesInItsRangeForItsDuration()
+	{
+		QuietLevel();
+		Enemy near = AddEnemy(Enemy.Type.CommonSkeleton, 4, 12);
+		Enemy far = AddEnemy(Enemy.Type.CommonSkeleton, 3, 12);
+		UseSkill(Ready<Crazy>(game.AddCrazy(game.Grid[6, 12], Quaternion.identity, "Crazy"), 7, 2), 1);
+		Assert.InRange(near.StunnedTime, 2.4f, 2.5f);
+		Assert.Equal(0, far.StunnedTime);
+	}
+
+	[Fact]
+	public void SpudsPowerShotHitsTheNearestEnemyInHisRange()
+	{
+		QuietLevel();
+		Spud spud = Ready<Spud>(game.AddSpud(game.Grid[8, 12], Quaternion.identity, "Spud"), 10);
+		spud.Stun(5);
+		Enemy near = AddEnemy(Enemy.Type.Blob, 6, 12);
+		Enemy far = AddEnemy(Enemy.Type.Blob, 6, 13);
+		UseSkill(spud, 0);
+		Assert.InRange(near.StartHitPoints - near.HitPoints, 10, 20);
+		Assert.Equal(far.StartHitPoints, far.HitPoints);
+	}
+
+	[Fact]
 	public void SpudsScreechFillsTheMoraleBar()
 	{
 		QuietLevel();
@@ -199,16 +278,17 @@ public class SkillTests : GameDriver
 	}
 
 	[Fact]
-	public void CarlsGoopSlowsTheEnemiesInItWhileItLasts()
+	public void CarlsGoopCorrodesTheEnemiesWithinItsRangeByItsDamageEachSecond()
 	{
 		QuietLevel();
-		Carl carl = Ready<Carl>(game.AddCarl(game.Grid[8, 12], Quaternion.identity, "Carlos"), 8);
-		Enemy skeleton = AddEnemy(Enemy.Type.CommonSkeleton, 14, 10);
+		Carl carl = Ready<Carl>(game.AddCarl(game.Grid[8, 12], Quaternion.identity, "Carlos"), 8, 2);
+		Enemy near = AddEnemy(Enemy.Type.Blob, 16, 10);
+		Enemy far = AddEnemy(Enemy.Type.Blob, 17, 10);
 		UseSkillOn(carl, 0, game.Grid[14, 10]);
-		Assert.Equal(skeleton.StartWalkSpeed / 2, skeleton.WalkSpeed);
-
 		Frames(70);
-		Assert.Equal(skeleton.StartWalkSpeed, skeleton.WalkSpeed);
+		Assert.Equal(near.StartHitPoints - 30, near.HitPoints);
+		Assert.Equal(near.StartWalkSpeed, near.WalkSpeed);
+		Assert.Equal(far.StartHitPoints, far.HitPoints);
 	}
 
 	[Fact]

@@ -250,6 +250,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// From min to max, both included.
+		/// </summary>
+		public static float Range(float min, float max)
+		{
+			return min + (float)generator.NextDouble() * (max - min);
+		}
+
+		/// <summary>
 		/// From 0 to 1.
 		/// </summary>
 		public static float value
