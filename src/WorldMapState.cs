@@ -84,13 +84,16 @@ public class WorldMapState : GameState
 
 		DrawLevels(Language.CAMPAIGN, 1, Math.Min(profile.HighestCompletedLevel + 1, Game.TOTAL_AMOUNT_LEVELS), profile.HighestCompletedLevel, 0.15f);
 		// A bought level pack follows the free campaign, from its first level on.
-		if (profile.HighestCompletedLevel >= Game.TOTAL_AMOUNT_LEVELS && PlayerPrefs.GetInt("levelPack1") == 1)
+		if (profile.HighestCompletedLevel >= Game.TOTAL_AMOUNT_LEVELS)
 		{
-			DrawLevels(Language.LVLPACK1, 101, Math.Min(Math.Max(profile.HighestCompletedBonusLevelPack1, 100) + 1, 104), profile.HighestCompletedBonusLevelPack1, 0.4f);
-		}
-		if (profile.HighestCompletedLevel >= Game.TOTAL_AMOUNT_LEVELS && PlayerPrefs.GetInt("levelPack2") == 1)
-		{
-			DrawLevels(Language.LVLPACK2, 201, Math.Min(Math.Max(profile.HighestCompletedBonusLevelPack2, 200) + 1, 203), profile.HighestCompletedBonusLevelPack2, 0.65f);
+			if (PlayerPrefs.GetInt("levelPack1") == 1)
+			{
+				DrawLevels(Language.LVLPACK1, 101, Math.Min(Math.Max(profile.HighestCompletedBonusLevelPack1, 100) + 1, 104), profile.HighestCompletedBonusLevelPack1, 0.4f);
+			}
+			if (PlayerPrefs.GetInt("levelPack2") == 1)
+			{
+				DrawLevels(Language.LVLPACK2, 201, Math.Min(Math.Max(profile.HighestCompletedBonusLevelPack2, 200) + 1, 203), profile.HighestCompletedBonusLevelPack2, 0.65f);
+			}
 		}
 	}
 
