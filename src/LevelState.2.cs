@@ -73,7 +73,7 @@ public partial class LevelState : GameState
 		
 		Level level = game.LoadXMLInLevel(game.LevelNumber);
 		
-		this.rubble = level.Rubble;
+		this.rubble = level != null ? level.Rubble : 0;
 
 		// levelTime was reset to 0 above, so lastWaveTime also starts at 0.
 		lastWaveTime = levelTime;
@@ -123,7 +123,7 @@ public partial class LevelState : GameState
 			
 			yield return null;
 		}
-		else
+		else if(level != null)
 		{
 			game.InitDynamicLevel(level);
 		}
@@ -475,7 +475,7 @@ public partial class LevelState : GameState
 				
 				game.AddAmy(new Vector2(8f, 18f), Quaternion.identity, "Amy");
 				game.AddKeith(game.Grid[10, 18], Quaternion.identity, "Keith");
-				if(Game.PROFILES[Game.ACTIVE_PROFILE_INDEX].HighestCompletedBonusLevelPack1 > 0) 
+				if(Game.PROFILES[Game.ACTIVE_PROFILE_INDEX].HighestCompletedLevel >= 5)
 				{
 					game.AddGodfrey(game.Grid[11, 18], Quaternion.identity, "Godfrey");
 				}

@@ -320,10 +320,10 @@ public partial class LevelState : GameState
             StartNextEnemyWave();
         }
 
-        // The count is rebuilt from zero every frame. In building mode the loop breaks on its
-        // first pass, so enemyAmount stays 0 for that frame. The level 203 check above reads
-        // whatever value the previous frame left here.
-        enemyAmount = 0;
+        // The count is rebuilt from zero every frame outside building mode. In building mode the
+        // loop breaks on its first pass, so enemyAmount keeps the last count, which the level 203
+        // check above reads.
+        if (!constructionMode) enemyAmount = 0;
         
         for (int i = 0 ; i < game.Characters.Count ; ++i)
         {
@@ -820,6 +820,7 @@ public partial class LevelState : GameState
                     UnityEngine.Object.Destroy(skeletonBombs[i].GameObject_);
                     skeletonBombs[i].GameObject_ = null;
                     skeletonBombs.RemoveAt(i);
+                    i--;
                 }
             }
         }

@@ -607,7 +607,7 @@ public partial class LevelState : GameState
             game.StartCoroutine(StartLordAttack(true, 5, Enemy.Type.Blob, 300, string.Empty, Language.FLC_18, kingListIndex));
             levelState++;
         }
-        else if (levelState == 36 && levelStateTimer > HELICOPTER_SPEED)
+        else if (levelState == 36 && levelStateTimer > 10.0f)
         {
             // This heal threshold is 0.35, against 0.30 in the states before and after.
             if (((LordAntagonist)game.Characters[lordAntagonistIndex]).HitpointsPercentage() < 0.35f)
@@ -770,6 +770,7 @@ public partial class LevelState : GameState
         {
             // Only x and z of Amy's previousPosition are used. Height stays at 50.
             Camera.main.transform.position = new Vector3(game.Characters[amyListIndex].previousPosition.x, 50.0f, game.Characters[amyListIndex].previousPosition.z);
+            game.ClampCamera();
             game.Characters[amyListIndex].EndStun();
             levelState++;
         }

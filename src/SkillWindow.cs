@@ -254,7 +254,7 @@ public class SkillWindow
                     {
                         // The hit area is declared separately from the drawn button in OnGUI.
                         // Moving one does not move the other.
-                        Rect button = new Rect(0.781f * Screen.width, 0.428f * Screen.height, 0.213f * Screen.width, 0.506f * Screen.height);
+                        Rect button = new Rect(0.795f * Screen.width, 0.545f * Screen.height, 0.213f * Screen.width, 0.506f * Screen.height);
                         if (button.Contains(Game.InvertedScreenPosition()))
                         {
                             // The cost is read at the current level before the level is raised.

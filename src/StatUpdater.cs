@@ -307,7 +307,7 @@ public class StatUpdater {
 				((Amy)game.Characters[i]).RangeStat = ((HeroStats)CharacterStatCollection.GetCharacterStatCollection().StatCollection[1]).rangeStat;
 				((Amy)game.Characters[i]).ResilienceStat = ((HeroStats)CharacterStatCollection.GetCharacterStatCollection().StatCollection[1]).resilienceStat;
 				((Amy)game.Characters[i]).WalkSpeedStat = ((HeroStats)CharacterStatCollection.GetCharacterStatCollection().StatCollection[1]).walkSpeedStat;
-				((Amy)game.Characters[i]).CriticalChanceStat = ((HeroStats)CharacterStatCollection.GetCharacterStatCollection().StatCollection[1]).specialStat;
+				((Amy)game.Characters[i]).CriticalChanceStat = ((HeroStats)CharacterStatCollection.GetCharacterStatCollection().StatCollection[1]).criticalChanceStat;
 			}
 			else if(game.Characters[i].GetType() == typeof(Keith)){
 				((Keith)game.Characters[i]).AttackDamageStat = ((HeroStats)CharacterStatCollection.GetCharacterStatCollection().StatCollection[2]).attackDamageStat;

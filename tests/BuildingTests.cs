@@ -119,4 +119,21 @@ public class BuildingTests : GameDriver
 		Frames(1);
 		Assert.Equal(15, LevelField<int>("levelState"));
 	}
+
+	[Fact]
+	public void LevelTwoHundredThreeIsNotWonInBuildingModeWhileAnEnemyLives()
+	{
+		PlayLevel(203, false, Game.TOTAL_AMOUNT_LEVELS);
+		Frames(1);
+		// Ten seconds on, the lord has fallen and one skeleton is left.
+		game.Characters.OfType<LordAntagonist>().Single().HitPoints = 0;
+		game.AddEnemy(Enemy.Type.CommonSkeleton, game.Grid[3, 11], 1, null);
+		SetLevelField("levelTime", 11f);
+		SetLevelField("rubble", 1);
+		Frames(2);
+		TapConstructionButton();
+		Assert.True(LevelField<bool>("constructionMode"));
+		Frames(2);
+		Assert.False(LevelField<bool>("victory"));
+	}
 }

@@ -83,4 +83,16 @@ public class SkillWindowTests : GameDriver
 			}
 		}
 	}
+
+	[Fact]
+	public void ATapOnTheSecondRowOnlySelectsItAndTheDrawnButtonsLowerPartBuys()
+	{
+		OpenSkillWindow(500, 0);
+		Tap(850, 400);
+		Assert.Contains(Language.SKILL_DESC_KEITH2, Drawn());
+		Assert.Equal(0, Game.PROFILES[0].skillLevels[1]);
+
+		Tap(900, 740);
+		Assert.Equal(1, Game.PROFILES[0].skillLevels[1]);
+	}
 }

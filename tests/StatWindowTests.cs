@@ -109,4 +109,16 @@ public class StatWindowTests : GameDriver
 		Assert.Equal(4.8f, DerivedValue(150), 3);
 		Assert.Equal(24f, DerivedValue(230), 3);
 	}
+
+	[Fact]
+	public void ACriticalChanceSavedReachesAmyInPlay()
+	{
+		PlayLevel(1, true, 3);
+		PressS();
+		Tap(NEXT.x, NEXT.y);
+		GUI.Type("30");
+		Tap(200, 260);
+		Tap(SAVE.x, SAVE.y);
+		Assert.Equal(30, game.Characters.OfType<Amy>().Single().CriticalChanceStat);
+	}
 }
