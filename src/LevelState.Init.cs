@@ -151,7 +151,7 @@ public partial class LevelState : GameState
 			Camera.main.transform.position = new Vector3(0f, Camera.main.transform.position.y, 0f);
 			
 			string prefabLocation = "Prefabs/UI/InGameUI_iPhone";
-			inGameUI = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(prefabLocation), new Vector3(0f, 0f, HELICOPTER_SPEED), Quaternion.identity);
+			inGameUI = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(prefabLocation), new Vector3(0f, 0f, 10f), Quaternion.identity);
 			inGameUI.transform.parent = Camera.main.transform;
 			
 			Vector3 uiScale = Vector3.zero;
@@ -175,8 +175,8 @@ public partial class LevelState : GameState
 			
 			// Screen point (0, Screen.height) is the top-left corner. Its world x and z are
 			// written into the UI's local x and y.
-			Vector3 cornerWorldSpace = Camera.main.ScreenToWorldPoint(new Vector3(0f, Screen.height, HELICOPTER_SPEED));
-			inGameUI.transform.localPosition = new Vector3(cornerWorldSpace.x, cornerWorldSpace.z, HELICOPTER_SPEED);
+			Vector3 cornerWorldSpace = Camera.main.ScreenToWorldPoint(new Vector3(0f, Screen.height, 10f));
+			inGameUI.transform.localPosition = new Vector3(cornerWorldSpace.x, cornerWorldSpace.z, 10f);
 			inGameUI.transform.localScale = uiScale;
 			inGameUI.transform.localRotation = Quaternion.identity;
 			inGameUI.name = "inGameUI";
@@ -190,7 +190,7 @@ public partial class LevelState : GameState
 		// from the top, so y is flipped. For example, with Screen.height 640, a screen y of 600
 		// becomes a GUI y of 40.
 		menuScreenPos.y = Screen.height - menuScreenPos.y;
-		Vector3 menuScreenPos2 = Camera.main.WorldToScreenPoint(GameObject.Find("Menu").transform.position + new Vector3(HELICOPTER_SPEED, 0f, -5f));
+		Vector3 menuScreenPos2 = Camera.main.WorldToScreenPoint(GameObject.Find("Menu").transform.position + new Vector3(10f, 0f, -5f));
 		menuScreenPos2.y = Screen.height - menuScreenPos2.y;
 		// Width and height come from a second point offset from the anchor in world space, scaled
 		// by INGAME_UI_SCALE. For example, anchor x 100 and offset x 130 give 30 px, and times 1.8
@@ -248,8 +248,8 @@ public partial class LevelState : GameState
 		
 			// Screen point (0, 0) is the bottom-left corner, so this panel anchors there while the
 			// in-game UI anchors top-left.
-			Vector3 cornerWorldSpace = Camera.main.ScreenToWorldPoint(new Vector3(0, 0f, HELICOPTER_SPEED));
-			constructionPanel.transform.localPosition = new Vector3(cornerWorldSpace.x, cornerWorldSpace.z, HELICOPTER_SPEED);
+			Vector3 cornerWorldSpace = Camera.main.ScreenToWorldPoint(new Vector3(0, 0f, 10f));
+			constructionPanel.transform.localPosition = new Vector3(cornerWorldSpace.x, cornerWorldSpace.z, 10f);
 			constructionPanel.transform.localScale = new Vector3(Game.INGAME_UI_SCALE, Game.INGAME_UI_SCALE, Game.INGAME_UI_SCALE);
 			constructionPanel.transform.localRotation = Quaternion.identity;
 			constructionPanel.name = "ConstructionPanel";

@@ -456,7 +456,7 @@ public partial class LevelState : GameState
 			{
 				Character tempCharacter = game.AddKeith(game.Grid[2, 11], Quaternion.identity, "Keith");
 				tempCharacter.Movable = false;
-				tempCharacter = game.AddAmy(new Vector2(2, LevelState.HELICOPTER_SPEED), Quaternion.identity, "Amy");
+				tempCharacter = game.AddAmy(new Vector2(2, 10), Quaternion.identity, "Amy");
 				tempCharacter.Movable = false;
 				tempCharacter = game.AddGodfrey(game.Grid[1, 12], Quaternion.identity, "Godfrey");
 				tempCharacter.Movable = false;
