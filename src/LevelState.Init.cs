@@ -150,8 +150,7 @@ public partial class LevelState : GameState
 			// camera.
 			Camera.main.transform.position = new Vector3(0f, Camera.main.transform.position.y, 0f);
 			
-			string prefabLocation = "Prefabs/UI/InGameUI_iPhone";
-			inGameUI = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(prefabLocation), new Vector3(0f, 0f, 10f), Quaternion.identity);
+			inGameUI = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/UI/InGameUI_iPhone"), new Vector3(0f, 0f, 10f), Quaternion.identity);
 			inGameUI.transform.parent = Camera.main.transform;
 			
 			Vector3 uiScale = Vector3.zero;

@@ -26,12 +26,9 @@ public partial class LevelState : GameState
 		{
 			if (helicopterState == 4)
 			{
-				Character tempCharacter = game.AddKeith(game.Grid[8, 6], Quaternion.identity, "Keith");
-				tempCharacter.Movable = false;
-				tempCharacter = game.AddAmy(new Vector2(7, 7), Quaternion.identity, "Amy");
-				tempCharacter.Movable = false;
-				tempCharacter = game.AddGodfrey(game.Grid[8, 5], Quaternion.identity, "Godfrey");
-				tempCharacter.Movable = false;
+				game.AddKeith(game.Grid[8, 6], Quaternion.identity, "Keith").Movable = false;
+				game.AddAmy(new Vector2(7, 7), Quaternion.identity, "Amy").Movable = false;
+				game.AddGodfrey(game.Grid[8, 5], Quaternion.identity, "Godfrey").Movable = false;
 						
 				levelState += 1;
 			}
@@ -454,12 +451,9 @@ public partial class LevelState : GameState
 		{
 			if (helicopterState == 4)
 			{
-				Character tempCharacter = game.AddKeith(game.Grid[2, 11], Quaternion.identity, "Keith");
-				tempCharacter.Movable = false;
-				tempCharacter = game.AddAmy(new Vector2(2, 10), Quaternion.identity, "Amy");
-				tempCharacter.Movable = false;
-				tempCharacter = game.AddGodfrey(game.Grid[1, 12], Quaternion.identity, "Godfrey");
-				tempCharacter.Movable = false;
+				game.AddKeith(game.Grid[2, 11], Quaternion.identity, "Keith").Movable = false;
+				game.AddAmy(new Vector2(2, 10), Quaternion.identity, "Amy").Movable = false;
+				game.AddGodfrey(game.Grid[1, 12], Quaternion.identity, "Godfrey").Movable = false;
 						
 				game.Characters[kingListIndex].TargetTile = game.Grid[4, 11];
 				game.Characters[kingListIndex].PathCoordinates =
@@ -878,14 +872,10 @@ public partial class LevelState : GameState
 			{
 				if (helicopterState == 4)
 				{
-					Character tempCharacter = game.AddKeith(game.Grid[4, 15], Quaternion.identity, "Keith");
-					tempCharacter.Movable = false;
-					tempCharacter = game.AddAmy(new Vector2(3, 15), Quaternion.identity, "Amy");
-					tempCharacter.Movable = false;
-					tempCharacter = game.AddCrazy(game.Grid[4, 13], Quaternion.identity, "Crazy");
-					tempCharacter.Movable = false;
-					tempCharacter = game.AddGodfrey(game.Grid[4, 14], Quaternion.identity, "Godfrey");
-					tempCharacter.Movable = false;
+					game.AddKeith(game.Grid[4, 15], Quaternion.identity, "Keith").Movable = false;
+					game.AddAmy(new Vector2(3, 15), Quaternion.identity, "Amy").Movable = false;
+					game.AddCrazy(game.Grid[4, 13], Quaternion.identity, "Crazy").Movable = false;
+					game.AddGodfrey(game.Grid[4, 14], Quaternion.identity, "Godfrey").Movable = false;
 							
 					levelState += 1;
 				}
@@ -981,14 +971,10 @@ public partial class LevelState : GameState
 			{
 				if (helicopterState == 4)
 				{
-					Character tempCharacter = game.AddKeith(game.Grid[11, 2], Quaternion.identity, "Keith");
-					tempCharacter.Movable = false;
-					tempCharacter = game.AddAmy(new Vector2(12, 2), Quaternion.identity, "Amy");
-					tempCharacter.Movable = false;
-					tempCharacter = game.AddCrazy(game.Grid[10, 2], Quaternion.identity, "Crazy");
-					tempCharacter.Movable = false;
-					tempCharacter = game.AddGodfrey(game.Grid[13, 2], Quaternion.identity, "Godfrey");
-					tempCharacter.Movable = false;
+					game.AddKeith(game.Grid[11, 2], Quaternion.identity, "Keith").Movable = false;
+					game.AddAmy(new Vector2(12, 2), Quaternion.identity, "Amy").Movable = false;
+					game.AddCrazy(game.Grid[10, 2], Quaternion.identity, "Crazy").Movable = false;
+					game.AddGodfrey(game.Grid[13, 2], Quaternion.identity, "Godfrey").Movable = false;
 							
 					levelState += 1;
 				}

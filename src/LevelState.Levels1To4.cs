@@ -190,7 +190,7 @@ public partial class LevelState : GameState
             // closed and 5 s have passed since state 9 started the timer.
             if( activeEnemyWaves.Count > 7 )
             { 
-                if( activeEnemyWaves[(int)7].ShoutInsideReady(levelTime) && !game.DialogSystem.IsOpen() && levelStateTimer > 5.0f )
+                if( activeEnemyWaves[7].ShoutInsideReady(levelTime) && !game.DialogSystem.IsOpen() && levelStateTimer > 5.0f )
                 {
                     Camera.main.transform.position = new Vector3( game.Inn.GameObject_.transform.position.x+45.0f, 
                         50.0f, 

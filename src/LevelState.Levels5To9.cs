@@ -87,9 +87,9 @@ public partial class LevelState : GameState
 			game.Characters[godfreyListIndex].Movable = true;
 			// Raises skill slot 4 to level 1 only when it is still 0, so a higher level the
 			// profile already has is kept.
-			if (Game.PROFILES[Game.ACTIVE_PROFILE_INDEX].skillLevels[0 + 4] == 0)
+			if (Game.PROFILES[Game.ACTIVE_PROFILE_INDEX].skillLevels[4] == 0)
 			{
-				Game.PROFILES[Game.ACTIVE_PROFILE_INDEX].skillLevels[0 + 4] = 1;
+				Game.PROFILES[Game.ACTIVE_PROFILE_INDEX].skillLevels[4] = 1;
 			}
 			((Godfrey)game.Characters[godfreyListIndex]).InitInspireSkill();
 			LoadDialog(19);

@@ -26,15 +26,11 @@ public partial class LevelState : GameState
             // repeats every call.
             if (helicopterState == 4)
             {
-                Character temp;
-                temp = game.AddKeith(game.Grid[7, 10], Quaternion.identity, "Keith");
-                temp.Movable = false;
+                game.AddKeith(game.Grid[7, 10], Quaternion.identity, "Keith").Movable = false;
 
-                temp = game.AddAmy(new Vector2(7.0f, 11.0f), Quaternion.identity, "Amy");
-                temp.Movable = false;
+                game.AddAmy(new Vector2(7.0f, 11.0f), Quaternion.identity, "Amy").Movable = false;
 
-                temp = game.AddGodfrey(game.Grid[7, 9], Quaternion.identity, "Godfrey");
-                temp.Movable = false;
+                game.AddGodfrey(game.Grid[7, 9], Quaternion.identity, "Godfrey").Movable = false;
                 levelState++;
             }
         }
@@ -211,21 +207,15 @@ public partial class LevelState : GameState
         {
             if (helicopterState == 4)
             {
-                Character temp;
-                temp = game.AddKeith(game.Grid[2, 17], Quaternion.identity, "Keith");
-                temp.Movable = false;
+                game.AddKeith(game.Grid[2, 17], Quaternion.identity, "Keith").Movable = false;
 
-                temp = game.AddAmy(new Vector2(2.0f, 18.0f), Quaternion.identity, "Amy");
-                temp.Movable = false;
+                game.AddAmy(new Vector2(2.0f, 18.0f), Quaternion.identity, "Amy").Movable = false;
 
-                temp = game.AddGodfrey(game.Grid[2, 16], Quaternion.identity, "Godfrey");
-                temp.Movable = false;
+                game.AddGodfrey(game.Grid[2, 16], Quaternion.identity, "Godfrey").Movable = false;
 
-                temp = game.AddCarl(game.Grid[1, 18], Quaternion.identity, "Carlos");
-                temp.Movable = false;
+                game.AddCarl(game.Grid[1, 18], Quaternion.identity, "Carlos").Movable = false;
 
-                temp = game.AddSpud(game.Grid[0, 18], Quaternion.identity, "Pato");
-                temp.Movable = false;
+                game.AddSpud(game.Grid[0, 18], Quaternion.identity, "Pato").Movable = false;
                 levelState++;
             }
         }
@@ -304,21 +294,15 @@ public partial class LevelState : GameState
         {
             if (helicopterState == 4)
             {
-                Character temp;
-                temp = game.AddKeith(game.Grid[12, 19], Quaternion.identity, "Keith");
-                temp.Movable = false;
+                game.AddKeith(game.Grid[12, 19], Quaternion.identity, "Keith").Movable = false;
 
-                temp = game.AddAmy(new Vector2(12.0f, 21.0f), Quaternion.identity, "Amy");
-                temp.Movable = false;
+                game.AddAmy(new Vector2(12.0f, 21.0f), Quaternion.identity, "Amy").Movable = false;
 
-                temp = game.AddGodfrey(game.Grid[12, 20], Quaternion.identity, "Godfrey");
-                temp.Movable = false;
+                game.AddGodfrey(game.Grid[12, 20], Quaternion.identity, "Godfrey").Movable = false;
 
-                temp = game.AddCarl(game.Grid[13, 19], Quaternion.identity, "Carlos");
-                temp.Movable = false;
+                game.AddCarl(game.Grid[13, 19], Quaternion.identity, "Carlos").Movable = false;
 
-                temp = game.AddSpud(game.Grid[13, 20], Quaternion.identity, "Pato");
-                temp.Movable = false;
+                game.AddSpud(game.Grid[13, 20], Quaternion.identity, "Pato").Movable = false;
                 levelState++;
             }
         }

@@ -454,7 +454,7 @@ public partial class LevelState : GameState
                                     character.GetType() == typeof(SkeletonDino)) {
                                     
                                     if (((Enemy)character).State_ == Enemy.State.ChasingKing &&  
-                                        game.Characters[i] != ((Character)character))
+                                        game.Characters[i] != character)
                                     {
                                         // Heal Enemies withing Range
                                         int hitPoints       = ((Enemy)character).StartHitPoints;
