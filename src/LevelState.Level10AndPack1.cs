@@ -111,13 +111,13 @@ public partial class LevelState : GameState
 
 				Vector3 pos = Game.GetMapPosition(new Vector3(game.Grid[8, 10].WorldPosition.x, game.Grid[8, 10].WorldPosition.y,game.Grid[8, 10].WorldPosition.z), 0.05f);
 					
-				GameObject player = (GameObject)UnityEngine.Object.Instantiate(
+				GameObject goUnit = (GameObject)UnityEngine.Object.Instantiate(
 					Resources.Load("Prefabs/Units/CommonSkeleton"),
 					pos,
 					Quaternion.Euler(0, 0, 0));
-				player.name = "commonSkeleton";
+				goUnit.name = "commonSkeleton";
 
-				Warrior warrior = new CommonSkeleton(CharacterStatCollection.CharacterType.CommonSkeleton, player, 1, 1, 1, null);
+				Warrior warrior = new CommonSkeleton(CharacterStatCollection.CharacterType.CommonSkeleton, goUnit, 1, 1, 1, null);
 
 				warrior.CurrentTile = game.Grid[8, 10];
 				warrior.NavigationType_ = Character.NavigationType.Floor;
@@ -173,13 +173,13 @@ public partial class LevelState : GameState
 			{
 				Vector3 pos = Game.GetMapPosition(new Vector3(game.Grid[6, 10].WorldPosition.x, game.Grid[6, 10].WorldPosition.y,game.Grid[6, 10].WorldPosition.z), 0.05f);
 					
-				GameObject player = (GameObject)UnityEngine.Object.Instantiate(
+				GameObject goUnit = (GameObject)UnityEngine.Object.Instantiate(
 					Resources.Load("Prefabs/Units/CommonSkeleton"),
 					pos,
 					Quaternion.Euler(0, 0, 0));
-				player.name = "commonSkeleton";
+				goUnit.name = "commonSkeleton";
 
-				Warrior warrior = new CommonSkeleton(CharacterStatCollection.CharacterType.CommonSkeleton, player, 1, 1, 1, null);
+				Warrior warrior = new CommonSkeleton(CharacterStatCollection.CharacterType.CommonSkeleton, goUnit, 1, 1, 1, null);
 
 				warrior.CurrentTile = game.Grid[6, 10];
 				warrior.NavigationType_ = Character.NavigationType.Floor;
@@ -300,13 +300,13 @@ public partial class LevelState : GameState
 			{
 				Vector3 pos = Game.GetMapPosition(new Vector3(game.Grid[6, 10].WorldPosition.x, game.Grid[6, 10].WorldPosition.y,game.Grid[6, 10].WorldPosition.z), 0.05f);
 					
-				GameObject player = (GameObject)UnityEngine.Object.Instantiate(
+				GameObject goUnit = (GameObject)UnityEngine.Object.Instantiate(
 					Resources.Load("Prefabs/Units/CommonSkeleton"),
 					pos,
 					Quaternion.Euler(0, 0, 0));
-				player.name = "commonSkeleton";
+				goUnit.name = "commonSkeleton";
 
-				Warrior warrior = new CommonSkeleton(CharacterStatCollection.CharacterType.CommonSkeleton, player, 1, 1, 1, null);
+				Warrior warrior = new CommonSkeleton(CharacterStatCollection.CharacterType.CommonSkeleton, goUnit, 1, 1, 1, null);
 
 				warrior.CurrentTile = game.Grid[6, 10];
 				warrior.NavigationType_ = Character.NavigationType.Floor;
@@ -356,13 +356,13 @@ public partial class LevelState : GameState
 			{
 				Vector3 pos = Game.GetMapPosition(new Vector3(game.Grid[8, 10].WorldPosition.x, game.Grid[8, 10].WorldPosition.y,game.Grid[8, 10].WorldPosition.z), 0.05f);
 					
-				GameObject player = (GameObject)UnityEngine.Object.Instantiate(
+				GameObject goUnit = (GameObject)UnityEngine.Object.Instantiate(
 					Resources.Load("Prefabs/Units/CommonSkeleton"),
 					pos,
 					Quaternion.Euler(0, 0, 0));
-				player.name = "commonSkeleton";
+				goUnit.name = "commonSkeleton";
 
-				Warrior warrior = new CommonSkeleton(CharacterStatCollection.CharacterType.CommonSkeleton, player, 1, 1, 1, null);
+				Warrior warrior = new CommonSkeleton(CharacterStatCollection.CharacterType.CommonSkeleton, goUnit, 1, 1, 1, null);
 
 				warrior.CurrentTile = game.Grid[8, 10];
 				warrior.NavigationType_ = Character.NavigationType.Floor;

@@ -483,11 +483,11 @@ public partial class LevelState : GameState
                             ms.LastSpecialTime = Time.time;
                             ms.SpecialActive = true;
                             
-                            GameObject healEff = (GameObject)Instantiate(speedEffect, 
+                            GameObject speedEff = (GameObject)Instantiate(speedEffect, 
                                                                          new Vector3(ms.Position2D.x, 10.0f, ms.Position2D.y), 
                                                                          Quaternion.identity);
 
-                            healEff.transform.parent = ms.GameObject_.transform;
+                            speedEff.transform.parent = ms.GameObject_.transform;
                         }
                         
                         if (ms.SpecialActive && ms.EffectOthers) {

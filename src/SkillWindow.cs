@@ -157,16 +157,16 @@ public class SkillWindow
                 // CharacterType would never equal a boxed int, and this loop would then never end.
                 // Stepping back from Keith (0) first wraps to 5 (Pato), then skips down past any
                 // character not unlocked.
-                int count = (int)activeCharacter - 1;
-                if (count < 0)
-                    count += (int)CharacterType.Count;
-                while (!availableCharacterTypes.Contains(count))
+                int characterIndex = (int)activeCharacter - 1;
+                if (characterIndex < 0)
+                    characterIndex += (int)CharacterType.Count;
+                while (!availableCharacterTypes.Contains(characterIndex))
                 {
-                    count--;
-                    if (count < 0)
-                        count = (int)CharacterType.Count;
+                    characterIndex--;
+                    if (characterIndex < 0)
+                        characterIndex = (int)CharacterType.Count;
                 }
-                activeCharacter = (CharacterType)count;
+                activeCharacter = (CharacterType)characterIndex;
                 activeField = -1;
             }
         }
@@ -177,16 +177,16 @@ public class SkillWindow
             {
                 // Stepping forward from Pato (5) wraps to 0. Keith is always in the list, so the
                 // search always finds a character and stops.
-                int count = (int)activeCharacter + 1;
-                if (count == (int)CharacterType.Count)
-                    count -= (int)CharacterType.Count;
-                while (!availableCharacterTypes.Contains(count))
+                int characterIndex = (int)activeCharacter + 1;
+                if (characterIndex == (int)CharacterType.Count)
+                    characterIndex -= (int)CharacterType.Count;
+                while (!availableCharacterTypes.Contains(characterIndex))
                 {
-                    count++;
-                    if (count > (int)CharacterType.Count)
-                        count = 0;
+                    characterIndex++;
+                    if (characterIndex > (int)CharacterType.Count)
+                        characterIndex = 0;
                 }
-                activeCharacter = (CharacterType)count;
+                activeCharacter = (CharacterType)characterIndex;
                 activeField = -1;
             }
         }
