@@ -17,7 +17,7 @@ public class SkillWindow
     private Skills skills;
 
     private Texture backgroundTexture;
-    private Texture[] portraits = new Texture[6];
+    private Texture[] portraits = new Texture[(int)CharacterType.Count];
     private Texture buyButton;
     private Texture lootMoreCoinsButton;
     private Texture greenArrow;
