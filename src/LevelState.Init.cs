@@ -36,7 +36,7 @@ public partial class LevelState : GameState
 			Camera.main.orthographicSize = 60f;
 		}
 		
-		Camera.main.transform.position = new Vector3(Camera.mainCamera.transform.position.x, 50f, Camera.mainCamera.transform.position.z);
+		Camera.main.transform.position = new Vector3(Camera.main.transform.position.x, 50f, Camera.main.transform.position.z);
 		
 		game.ClampCamera();
 		

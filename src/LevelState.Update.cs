@@ -780,7 +780,7 @@ public partial class LevelState : GameState
                 // clip starts only once.
                 if (lastActiveCharacter == null && Input.GetMouseButtonUp(0) && !musicStarted)
                 {
-                    if ((Camera.mainCamera.WorldToScreenPoint(skeletonBombs[i].GameObject_.transform.position)
+                    if ((Camera.main.WorldToScreenPoint(skeletonBombs[i].GameObject_.transform.position)
                         - Input.mousePosition).sqrMagnitude < Mathf.Pow(60.0f, 2.0f))
                     {
                         if (musicStarted == false)
@@ -847,8 +847,8 @@ public partial class LevelState : GameState
                 {
                     Rect rect = game.Grid[i, j].GetRectangle();
                     
-                    if (rect.Contains(new Vector2(Camera.mainCamera.ScreenToWorldPoint(Input.mousePosition).x, 
-                                                  Camera.mainCamera.ScreenToWorldPoint(Input.mousePosition).z)))
+                    if (rect.Contains(new Vector2(Camera.main.ScreenToWorldPoint(Input.mousePosition).x, 
+                                                  Camera.main.ScreenToWorldPoint(Input.mousePosition).z)))
                     {
                         // If several targeting states are set, Godfrey's is resolved first, then
                         // Carl's, then Amy's, one per tap.

@@ -353,11 +353,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static Camera mainCamera
-		{
-			get { return main; }
-		}
-
 		private float PixelsPerUnit
 		{
 			get { return Screen.height / (2f * orthographicSize); }
