@@ -322,10 +322,7 @@ public class Game : MonoBehaviour
 	{
 		Destroy(character.GameObject_);
 		Destroy(character.Shadow);
-		foreach (GameObject mark in character.PathMarks)
-		{
-			Destroy(mark);
-		}
+		character.ClearPathMarks();
 		character.LeaveTile();
 		Characters.Remove(character);
 	}
