@@ -538,7 +538,7 @@ public partial class LevelState : GameState
                     {
                         // The shout is shown once and then cleared so it does not repeat on the
                         // next tile.
-                        game.DialogSystem.AddPopup(game.Characters[i].Shout, SHOUT_TIME, game.Characters[i]);
+                        PopShout(game.Characters[i].Shout, game.Characters[i]);
                         game.Characters[i].Shout = string.Empty;
                     }
                     
